@@ -1,0 +1,436 @@
+using System;
+
+/// <summary>
+/// Helpers reach CSerial fields by fixed byte offsets: +4 is the last error code, +8 the port
+/// handle, +12 the pending event bits, +16 the event mask in effect, and +20 a second handle that
+/// is released together with the port. Handles are read and written as 32-bit ints, so this layout
+/// holds only in a 32-bit process.
+/// </summary>
+internal class Module1
+{
+    [global::System.Runtime.InteropServices.DllImport("", SetLastError = true, CallingConvention = global::System.Runtime.InteropServices.CallingConvention.StdCall)]
+    [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
+    [global::System.Security.SuppressUnmanagedCodeSecurity]
+    public static extern void Sleep(uint p0);
+
+    [global::System.Runtime.InteropServices.DllImport("", SetLastError = true, CallingConvention = global::System.Runtime.InteropServices.CallingConvention.Cdecl)]
+    [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
+    [global::System.Security.SuppressUnmanagedCodeSecurity]
+    public static extern unsafe long _time64(long* p0);
+
+    [global::System.Runtime.InteropServices.DllImport("", SetLastError = true, CallingConvention = global::System.Runtime.InteropServices.CallingConvention.Cdecl)]
+    [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
+    [global::System.Security.SuppressUnmanagedCodeSecurity]
+    public static extern unsafe int strcpy_s(sbyte* p0, uint p1, sbyte* p2);
+
+    [global::System.Runtime.InteropServices.DllImport("", SetLastError = true, CallingConvention = global::System.Runtime.InteropServices.CallingConvention.Cdecl)]
+    [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
+    [global::System.Security.SuppressUnmanagedCodeSecurity]
+    public static extern unsafe int vsprintf_s(sbyte* p0, uint p1, sbyte* p2, sbyte* p3);
+
+    [global::System.Runtime.InteropServices.DllImport("", SetLastError = true, CallingConvention = global::System.Runtime.InteropServices.CallingConvention.Cdecl)]
+    [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
+    [global::System.Security.SuppressUnmanagedCodeSecurity]
+    public static extern unsafe int _localtime64_s(tm* p0, long* p1);
+
+    [global::System.Runtime.InteropServices.DllImport("", SetLastError = true, CallingConvention = global::System.Runtime.InteropServices.CallingConvention.StdCall)]
+    [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
+    [global::System.Security.SuppressUnmanagedCodeSecurity]
+    public static extern unsafe int CloseHandle(void* p0);
+
+    [global::System.Runtime.InteropServices.DllImport("", SetLastError = true, CallingConvention = global::System.Runtime.InteropServices.CallingConvention.StdCall)]
+    [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
+    [global::System.Security.SuppressUnmanagedCodeSecurity]
+    public static extern unsafe int PurgeComm(void* p0, uint p1);
+
+    [global::System.Runtime.InteropServices.DllImport("", SetLastError = true, CallingConvention = global::System.Runtime.InteropServices.CallingConvention.StdCall)]
+    [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
+    [global::System.Security.SuppressUnmanagedCodeSecurity]
+    public static extern unsafe int GetCommTimeouts(void* p0, _COMMTIMEOUTS* p1);
+
+    [global::System.Runtime.InteropServices.DllImport("", SetLastError = true, CallingConvention = global::System.Runtime.InteropServices.CallingConvention.StdCall)]
+    [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
+    [global::System.Security.SuppressUnmanagedCodeSecurity]
+    public static extern unsafe int CancelIo(void* p0);
+
+    [global::System.Runtime.InteropServices.DllImport("", SetLastError = true, CallingConvention = global::System.Runtime.InteropServices.CallingConvention.StdCall)]
+    [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
+    [global::System.Security.SuppressUnmanagedCodeSecurity]
+    public static extern unsafe int WaitCommEvent(void* p0, uint* p1, _OVERLAPPED* p2);
+
+    [global::System.Runtime.InteropServices.DllImport("", SetLastError = true, CallingConvention = global::System.Runtime.InteropServices.CallingConvention.StdCall)]
+    [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
+    [global::System.Security.SuppressUnmanagedCodeSecurity]
+    public static extern unsafe int SetCommMask(void* p0, uint p1);
+
+    [global::System.Runtime.InteropServices.DllImport("", SetLastError = true, CallingConvention = global::System.Runtime.InteropServices.CallingConvention.StdCall)]
+    [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
+    [global::System.Security.SuppressUnmanagedCodeSecurity]
+    public static extern unsafe void* CreateEventW(_SECURITY_ATTRIBUTES* p0, int p1, int p2, char* p3);
+
+    [global::System.Runtime.InteropServices.DllImport("", SetLastError = true, CallingConvention = global::System.Runtime.InteropServices.CallingConvention.Cdecl)]
+    [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
+    [global::System.Security.SuppressUnmanagedCodeSecurity]
+    public static extern unsafe void delete(void* p0);
+
+    [global::System.Runtime.InteropServices.DllImport("", SetLastError = true, CallingConvention = global::System.Runtime.InteropServices.CallingConvention.StdCall)]
+    [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
+    [global::System.Security.SuppressUnmanagedCodeSecurity]
+    public static extern uint GetLastError();
+
+    [global::System.Runtime.InteropServices.DllImport("", SetLastError = true, CallingConvention = global::System.Runtime.InteropServices.CallingConvention.StdCall)]
+    [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
+    [global::System.Security.SuppressUnmanagedCodeSecurity]
+    public static extern unsafe int GetOverlappedResult(void* p0, _OVERLAPPED* p1, uint* p2, int p3);
+
+    [global::System.Runtime.InteropServices.DllImport("", SetLastError = true, CallingConvention = global::System.Runtime.InteropServices.CallingConvention.Cdecl)]
+    [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
+    [global::System.Security.SuppressUnmanagedCodeSecurity]
+    public static extern unsafe void gy(void* p0);
+
+    [global::System.Runtime.InteropServices.DllImport("", SetLastError = true, CallingConvention = global::System.Runtime.InteropServices.CallingConvention.Cdecl)]
+    [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
+    [global::System.Security.SuppressUnmanagedCodeSecurity]
+    public static extern unsafe void* memset(void* p0, int p1, uint p2);
+
+    [global::System.Runtime.InteropServices.DllImport("", SetLastError = true, CallingConvention = global::System.Runtime.InteropServices.CallingConvention.StdCall)]
+    [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
+    [global::System.Security.SuppressUnmanagedCodeSecurity]
+    public static extern unsafe void* CreateFileW(char* p0, uint p1, uint p2, _SECURITY_ATTRIBUTES* p3, uint p4, uint p5, void* p6);
+
+    [global::System.Runtime.InteropServices.DllImport("", SetLastError = true, CallingConvention = global::System.Runtime.InteropServices.CallingConvention.StdCall)]
+    [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
+    [global::System.Security.SuppressUnmanagedCodeSecurity]
+    public static extern unsafe int ReadFile(void* p0, void* p1, uint p2, uint* p3, _OVERLAPPED* p4);
+
+    [global::System.Runtime.InteropServices.DllImport("", SetLastError = true, CallingConvention = global::System.Runtime.InteropServices.CallingConvention.StdCall)]
+    [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
+    [global::System.Security.SuppressUnmanagedCodeSecurity]
+    public static extern unsafe int SetCommConfig(void* p0, _COMMCONFIG* p1, uint p2);
+
+    [global::System.Runtime.InteropServices.DllImport("", SetLastError = true, CallingConvention = global::System.Runtime.InteropServices.CallingConvention.StdCall)]
+    [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
+    [global::System.Security.SuppressUnmanagedCodeSecurity]
+    public static extern unsafe int SetCommTimeouts(void* p0, _COMMTIMEOUTS* p1);
+
+    [global::System.Runtime.InteropServices.DllImport("", SetLastError = true, CallingConvention = global::System.Runtime.InteropServices.CallingConvention.StdCall)]
+    [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
+    [global::System.Security.SuppressUnmanagedCodeSecurity]
+    public static extern unsafe int SetCommState(void* p0, _DCB* p1);
+
+    [global::System.Runtime.InteropServices.DllImport("", SetLastError = true, CallingConvention = global::System.Runtime.InteropServices.CallingConvention.StdCall)]
+    [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
+    [global::System.Security.SuppressUnmanagedCodeSecurity]
+    public static extern unsafe int WriteFile(void* p0, void* p1, uint p2, uint* p3, _OVERLAPPED* p4);
+
+    [global::System.Runtime.InteropServices.DllImport("", SetLastError = true, CallingConvention = global::System.Runtime.InteropServices.CallingConvention.StdCall)]
+    [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
+    [global::System.Security.SuppressUnmanagedCodeSecurity]
+    public static extern unsafe int ClearCommBreak(void* p0);
+
+    [global::System.Runtime.InteropServices.DllImport("", SetLastError = true, CallingConvention = global::System.Runtime.InteropServices.CallingConvention.StdCall)]
+    [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
+    [global::System.Security.SuppressUnmanagedCodeSecurity]
+    public static extern unsafe int SetCommBreak(void* p0);
+
+    [global::System.Runtime.InteropServices.DllImport("", SetLastError = true, CallingConvention = global::System.Runtime.InteropServices.CallingConvention.StdCall)]
+    [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
+    [global::System.Security.SuppressUnmanagedCodeSecurity]
+    public static extern unsafe int SetEvent(void* p0);
+
+    [global::System.Runtime.InteropServices.DllImport("", SetLastError = true, CallingConvention = global::System.Runtime.InteropServices.CallingConvention.StdCall)]
+    [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
+    [global::System.Security.SuppressUnmanagedCodeSecurity]
+    public static extern unsafe uint WaitForSingleObject(void* p0, uint p1);
+
+    [global::System.Runtime.InteropServices.DllImport("", SetLastError = true, CallingConvention = global::System.Runtime.InteropServices.CallingConvention.StdCall)]
+    [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
+    [global::System.Security.SuppressUnmanagedCodeSecurity]
+    public static extern unsafe int GetCommState(void* p0, _DCB* p1);
+
+    [global::System.Runtime.InteropServices.DllImport("", SetLastError = true, CallingConvention = global::System.Runtime.InteropServices.CallingConvention.StdCall)]
+    [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
+    [global::System.Security.SuppressUnmanagedCodeSecurity]
+    public static extern unsafe int ClearCommError(void* p0, uint* p1, _COMSTAT* p2);
+
+    [global::System.Runtime.InteropServices.DllImport("", SetLastError = true, CallingConvention = global::System.Runtime.InteropServices.CallingConvention.StdCall)]
+    [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
+    [global::System.Security.SuppressUnmanagedCodeSecurity]
+    public static extern unsafe int GetDefaultCommConfigW(char* p0, _COMMCONFIG* p1, uint* p2);
+
+    [global::System.Runtime.InteropServices.DllImport("", SetLastError = true, CallingConvention = global::System.Runtime.InteropServices.CallingConvention.StdCall)]
+    [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
+    [global::System.Security.SuppressUnmanagedCodeSecurity]
+    public static extern unsafe int lstrlenA(sbyte* p0);
+
+    [global::System.Runtime.InteropServices.DllImport("", SetLastError = true, CallingConvention = global::System.Runtime.InteropServices.CallingConvention.StdCall)]
+    [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
+    [global::System.Security.SuppressUnmanagedCodeSecurity]
+    public static extern unsafe int GetCommModemStatus(void* p0, uint* p1);
+
+    [global::System.Runtime.InteropServices.DllImport("", SetLastError = true, CallingConvention = global::System.Runtime.InteropServices.CallingConvention.StdCall)]
+    [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
+    [global::System.Security.SuppressUnmanagedCodeSecurity]
+    public static extern unsafe int SetupComm(void* p0, uint p1, uint p2);
+
+    /// <summary>
+    /// Joins up to four bytes big-endian with d1 most significant, and size picks how many count
+    /// from d4 upward. A size of 1 or less uses d4 alone. With size 2, d3 = 0x01 and d4 = 0x2C give
+    /// 300. With size 4 and d1 of 0x80 or more, the result wraps to a negative int.
+    /// </summary>
+    internal static int Convert100(byte d1, byte d2, byte d3, byte d4, int size)
+    {
+        int num = (int)d4;
+        if (size > 1)
+            num += (int)d3 * 256;
+        if (size > 2)
+            num += (int)d2 * 65536;
+        if (size > 3)
+            num += (int)d1 * 16777216;
+        return num;
+    }
+
+    /// <summary>
+    /// Writes the eight bits of d4 as decimal digits. 0x0D (binary 1101) gives 1101, and 0xFF gives
+    /// 11111111, which still fits in an int.
+    /// </summary>
+    internal static int ConvertBinary(byte d1, byte d2, byte d3, byte d4, int size)
+    {
+        int num1 = (int)d4 & 1;
+        // Each step masks one bit and shifts it back down, which leaves 0 or the power of ten for
+        // that bit position; bit 1 set adds 10.
+        int num2 = num1 + (((int)d4 & 2) * 10 >> 1);
+        int num3 = num2 + (((int)d4 & 4) * 100 >> 2);
+        int num4 = num3 + (((int)d4 & 8) * 1000 >> 3);
+        int num5 = num4 + (((int)d4 & 16) * 10000 >> 4);
+        int num6 = num5 + (((int)d4 & 32) * 100000 >> 5);
+        int num7 = num6 + (((int)d4 & 64) * 1000000 >> 6);
+        int num8 = num7 + (((int)d4 & 128) * 10000000 >> 7);
+        return num8;
+    }
+
+    /// <summary>
+    /// Reads packed BCD with two digits per byte, where the low nibble is the lower digit. d4 holds
+    /// tenths and units, d3 tens and hundreds, d2 thousands and ten-thousands, and d1 the next two
+    /// places. Size says how many bytes count from d4 upward. With size 2, d3 = 0x21 and d4 = 0x53
+    /// give 215.3.
+    /// </summary>
+    internal static double ConvertDecimal(byte d1, byte d2, byte d3, byte d4, int size)
+    {
+        // The low nibble of d4 is tenths and the high nibble is units, so 0x53 gives 0.3 + 5.
+        double num = 0.1 * (d4 & 15) + ((d4 & 240) >> 4);
+        if (size > 1)
+            num = num + ((d3 & 15) * 10 + ((d3 & 240) >> 4) * 100);
+        if (size > 2)
+            num = num + ((d2 & 15) * 1000 + ((d2 & 240) >> 4) * 10000);
+        if (size > 3)
+            num = num + ((d1 & 15) * 100000 + ((d1 & 240) >> 4) * 1000000);
+        return num;
+    }
+
+    /// <summary>
+    /// Returns the two's complement of the byte sum, so the bytes plus the checksum add up to 0 mod
+    /// 256. For example, 0x10 and 0x20 sum to 0x30, which gives 0xD0, and 0x30 + 0xD0 = 0x100. A
+    /// zero or negative length reads nothing and returns 0, and the length cannot exceed 127.
+    /// </summary>
+    internal static unsafe byte ComChecksum(byte* buf, sbyte length)
+    {
+        byte num1 = 0;
+        int num2 = 0;
+        while (num2 < (int)length)
+        {
+            // The byte cast makes the sum wrap at 256, so 0xF0 + 0x20 leaves 0x10.
+            num1 = (byte)((uint)num1 + (uint)*buf);
+            int num3 = num2 + 1;
+            buf = (byte*)buf + 1;
+            num2 = num3;
+        }
+        // XOR with 0xFF and then adding 1 negates the byte; a sum of 0 gives 0x100, which the cast
+        // turns back into 0.
+        byte num4 = (byte)(((uint)num1 ^ 255U) + 1U);
+        return num4;
+    }
+
+    /// <summary>
+    /// Sets DCBlength, the first field of a Win32 DCB, to 28, the size of that structure in bytes;
+    /// all other fields are left untouched.
+    /// </summary>
+    internal static unsafe CSerial.CDCB* SerialInitDcb(CSerial.CDCB* dcb)
+    {
+        *(int*)dcb = 28;
+        return dcb;
+    }
+
+    internal static unsafe void SerialCheckOverlapped(CSerial* serial, _OVERLAPPED* lpOverlapped, uint dwTimeout)
+    {
+    }
+
+    /// <summary>
+    /// Passes back CancelIo's result, which is nonzero on success, and leaves the error field at +4
+    /// unchanged.
+    /// </summary>
+    internal static unsafe int SerialCancelIo(CSerial* serial)
+    {
+        int num = Module1.CancelIo((void*)*(int*)((IntPtr)serial + 8));
+        return num;
+    }
+
+    /// <summary>
+    /// Probes the port by opening it for read and write with no sharing, then closes it at once so
+    /// the probe never keeps the port open.
+    /// </summary>
+    internal static unsafe CSerial.EPort SerialCheckPort(char* lpszDevice)
+    {
+        CSerial.EPort eport;
+        // 0xC0000000 is GENERIC_READ | GENERIC_WRITE, share mode 0 asks for exclusive access, and
+        // 3 is OPEN_EXISTING, so a missing device makes the call fail instead of being created.
+        void* hPort = Module1.CreateFileW(lpszDevice, 3221225472U, 0U, (_SECURITY_ATTRIBUTES*)null, 3U, 0U, null);
+        if ((IntPtr)hPort == (IntPtr)(-1))
+        {
+            // Read this straight after CreateFileW, before any other call can overwrite the
+            // thread's last error.
+            uint lastError = Module1.GetLastError();
+            switch (lastError)
+            {
+                // ERROR_FILE_NOT_FOUND means there is no device by that name.
+                case 2:
+                    eport = CSerial.EPort.NotAvailable;
+                    break;
+                // ERROR_ACCESS_DENIED, with exclusive access requested, means another handle
+                // already holds the port.
+                case 5:
+                    eport = CSerial.EPort.InUse;
+                    break;
+                default:
+                    eport = CSerial.EPort.Unknown;
+                    break;
+            }
+            return eport;
+        }
+        // Closing here releases the exclusive open, so a later real open of the port can succeed.
+        Module1.CloseHandle(hPort);
+        eport = CSerial.EPort.Available;
+        return eport;
+    }
+
+    /// <summary>
+    /// Returns 0 in every path, including when no port is open. Both handles are zeroed after
+    /// closing, so a second call does nothing.
+    /// </summary>
+    internal static unsafe int SerialClose(CSerial* serial)
+    {
+        *(int*)((IntPtr)serial + 4) = 0;
+        int num;
+        if (*(int*)((IntPtr)serial + 8) == 0)
+            num = *(int*)((IntPtr)serial + 4);
+        else
+        {
+            if (*(int*)((IntPtr)serial + 20) != 0)
+            {
+                Module1.CloseHandle((void*)*(int*)((IntPtr)serial + 20));
+                *(int*)((IntPtr)serial + 20) = 0;
+            }
+            Module1.CloseHandle((void*)*(int*)((IntPtr)serial + 8));
+            *(int*)((IntPtr)serial + 8) = 0;
+            num = *(int*)((IntPtr)serial + 4);
+        }
+        return num;
+    }
+
+    /// <summary>
+    /// The mask is stored at +16 only after SetCommMask succeeds, so SerialGetEventMask and
+    /// SerialGetEventType see the mask actually in effect. On failure the old mask stays and the
+    /// Win32 error is returned.
+    /// </summary>
+    internal static unsafe int SerialSetMask(CSerial* serial, uint dwMask)
+    {
+        *(int*)((IntPtr)serial + 4) = 0;
+        int num;
+        // 6 is ERROR_INVALID_HANDLE, which this and the other helpers use to report that no port
+        // is open.
+        if (*(int*)((IntPtr)serial + 8) == 0)
+        {
+            *(int*)((IntPtr)serial + 4) = 6;
+            num = *(int*)((IntPtr)serial + 4);
+        }
+        else if (Module1.SetCommMask((void*)*(int*)((IntPtr)serial + 8), dwMask) == 0)
+        {
+            *(int*)((IntPtr)serial + 4) = (int)Module1.GetLastError();
+            num = *(int*)((IntPtr)serial + 4);
+        }
+        else
+        {
+            *(int*)((IntPtr)serial + 16) = (int)dwMask;
+            num = *(int*)((IntPtr)serial + 4);
+        }
+        return num;
+    }
+
+    internal static unsafe uint SerialGetEventMask(CSerial* serial)
+    {
+        *(int*)((IntPtr)serial + 4) = 0;
+        uint num;
+        // Returns 0 with error 6 when no port is open, so the caller must check the error code to
+        // tell this apart from an empty mask.
+        if (*(int*)((IntPtr)serial + 8) == 0)
+        {
+            *(int*)((IntPtr)serial + 4) = 6;
+            num = 0U;
+        }
+        else
+            num = (uint)*(int*)((IntPtr)serial + 16);
+        return num;
+    }
+
+    internal static unsafe int SerialPurge(CSerial* serial)
+    {
+        *(int*)((IntPtr)serial + 4) = 0;
+        int num;
+        if (*(int*)((IntPtr)serial + 8) == 0)
+        {
+            *(int*)((IntPtr)serial + 4) = 6;
+            num = *(int*)((IntPtr)serial + 4);
+        }
+        else
+        {
+            // 12 is PURGE_TXCLEAR | PURGE_RXCLEAR, which empties both driver buffers but does not
+            // abort reads or writes still pending.
+            if (Module1.PurgeComm((void*)*(int*)((IntPtr)serial + 8), 12U) == 0)
+                *(int*)((IntPtr)serial + 4) = (int)Module1.GetLastError();
+            num = *(int*)((IntPtr)serial + 4);
+        }
+        return num;
+    }
+
+    internal static unsafe int SerialBreak(CSerial* serial)
+    {
+        *(int*)((IntPtr)serial + 4) = 0;
+        int num;
+        if (*(int*)((IntPtr)serial + 8) == 0)
+        {
+            *(int*)((IntPtr)serial + 4) = 6;
+            num = *(int*)((IntPtr)serial + 4);
+        }
+        else
+        {
+            // Holds the line in the break state for 100 ms. The error field stays 0 here, so the
+            // return is 0 whenever the port is open.
+            Module1.SetCommBreak((void*)*(int*)((IntPtr)serial + 8));
+            Module1.Sleep(100U);
+            Module1.ClearCommBreak((void*)*(int*)((IntPtr)serial + 8));
+            num = *(int*)((IntPtr)serial + 4);
+        }
+        return num;
+    }
+
+    /// <summary>
+    /// Returns only the pending events that are in the current mask, then clears every pending bit.
+    /// Each event is reported once, and events outside the mask are dropped.
+    /// </summary>
+    internal static unsafe CSerial.EEvent SerialGetEventType(CSerial* serial)
+    {
+        CSerial.EEvent eevent = (CSerial.EEvent)(*(int*)((IntPtr)serial + 12) & *(int*)((IntPtr)serial + 16));
+        *(int*)((IntPtr)serial + 12) = 0;
+        return eevent;
+    }
+}
