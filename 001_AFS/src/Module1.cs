@@ -8,167 +8,167 @@ using System;
 /// </summary>
 internal class Module1
 {
-    [global::System.Runtime.InteropServices.DllImport("", SetLastError = true, CallingConvention = global::System.Runtime.InteropServices.CallingConvention.StdCall)]
+    [global::System.Runtime.InteropServices.DllImport("kernel32.dll", SetLastError = true, CallingConvention = global::System.Runtime.InteropServices.CallingConvention.StdCall)]
     [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [global::System.Security.SuppressUnmanagedCodeSecurity]
     public static extern void Sleep(uint p0);
 
-    [global::System.Runtime.InteropServices.DllImport("", SetLastError = true, CallingConvention = global::System.Runtime.InteropServices.CallingConvention.Cdecl)]
+    [global::System.Runtime.InteropServices.DllImport("msvcrt.dll", SetLastError = true, CallingConvention = global::System.Runtime.InteropServices.CallingConvention.Cdecl)]
     [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [global::System.Security.SuppressUnmanagedCodeSecurity]
     public static extern unsafe long _time64(long* p0);
 
-    [global::System.Runtime.InteropServices.DllImport("", SetLastError = true, CallingConvention = global::System.Runtime.InteropServices.CallingConvention.Cdecl)]
+    [global::System.Runtime.InteropServices.DllImport("msvcrt.dll", SetLastError = true, CallingConvention = global::System.Runtime.InteropServices.CallingConvention.Cdecl)]
     [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [global::System.Security.SuppressUnmanagedCodeSecurity]
     public static extern unsafe int strcpy_s(sbyte* p0, uint p1, sbyte* p2);
 
-    [global::System.Runtime.InteropServices.DllImport("", SetLastError = true, CallingConvention = global::System.Runtime.InteropServices.CallingConvention.Cdecl)]
+    [global::System.Runtime.InteropServices.DllImport("msvcrt.dll", SetLastError = true, CallingConvention = global::System.Runtime.InteropServices.CallingConvention.Cdecl)]
     [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [global::System.Security.SuppressUnmanagedCodeSecurity]
     public static extern unsafe int vsprintf_s(sbyte* p0, uint p1, sbyte* p2, sbyte* p3);
 
-    [global::System.Runtime.InteropServices.DllImport("", SetLastError = true, CallingConvention = global::System.Runtime.InteropServices.CallingConvention.Cdecl)]
+    [global::System.Runtime.InteropServices.DllImport("msvcrt.dll", SetLastError = true, CallingConvention = global::System.Runtime.InteropServices.CallingConvention.Cdecl)]
     [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [global::System.Security.SuppressUnmanagedCodeSecurity]
     public static extern unsafe int _localtime64_s(tm* p0, long* p1);
 
-    [global::System.Runtime.InteropServices.DllImport("", SetLastError = true, CallingConvention = global::System.Runtime.InteropServices.CallingConvention.StdCall)]
+    [global::System.Runtime.InteropServices.DllImport("kernel32.dll", SetLastError = true, CallingConvention = global::System.Runtime.InteropServices.CallingConvention.StdCall)]
     [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [global::System.Security.SuppressUnmanagedCodeSecurity]
     public static extern unsafe int CloseHandle(void* p0);
 
-    [global::System.Runtime.InteropServices.DllImport("", SetLastError = true, CallingConvention = global::System.Runtime.InteropServices.CallingConvention.StdCall)]
+    [global::System.Runtime.InteropServices.DllImport("kernel32.dll", SetLastError = true, CallingConvention = global::System.Runtime.InteropServices.CallingConvention.StdCall)]
     [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [global::System.Security.SuppressUnmanagedCodeSecurity]
     public static extern unsafe int PurgeComm(void* p0, uint p1);
 
-    [global::System.Runtime.InteropServices.DllImport("", SetLastError = true, CallingConvention = global::System.Runtime.InteropServices.CallingConvention.StdCall)]
+    [global::System.Runtime.InteropServices.DllImport("kernel32.dll", SetLastError = true, CallingConvention = global::System.Runtime.InteropServices.CallingConvention.StdCall)]
     [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [global::System.Security.SuppressUnmanagedCodeSecurity]
     public static extern unsafe int GetCommTimeouts(void* p0, _COMMTIMEOUTS* p1);
 
-    [global::System.Runtime.InteropServices.DllImport("", SetLastError = true, CallingConvention = global::System.Runtime.InteropServices.CallingConvention.StdCall)]
+    [global::System.Runtime.InteropServices.DllImport("kernel32.dll", SetLastError = true, CallingConvention = global::System.Runtime.InteropServices.CallingConvention.StdCall)]
     [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [global::System.Security.SuppressUnmanagedCodeSecurity]
     public static extern unsafe int CancelIo(void* p0);
 
-    [global::System.Runtime.InteropServices.DllImport("", SetLastError = true, CallingConvention = global::System.Runtime.InteropServices.CallingConvention.StdCall)]
+    [global::System.Runtime.InteropServices.DllImport("kernel32.dll", SetLastError = true, CallingConvention = global::System.Runtime.InteropServices.CallingConvention.StdCall)]
     [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [global::System.Security.SuppressUnmanagedCodeSecurity]
     public static extern unsafe int WaitCommEvent(void* p0, uint* p1, _OVERLAPPED* p2);
 
-    [global::System.Runtime.InteropServices.DllImport("", SetLastError = true, CallingConvention = global::System.Runtime.InteropServices.CallingConvention.StdCall)]
+    [global::System.Runtime.InteropServices.DllImport("kernel32.dll", SetLastError = true, CallingConvention = global::System.Runtime.InteropServices.CallingConvention.StdCall)]
     [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [global::System.Security.SuppressUnmanagedCodeSecurity]
     public static extern unsafe int SetCommMask(void* p0, uint p1);
 
-    [global::System.Runtime.InteropServices.DllImport("", SetLastError = true, CallingConvention = global::System.Runtime.InteropServices.CallingConvention.StdCall)]
+    [global::System.Runtime.InteropServices.DllImport("kernel32.dll", SetLastError = true, CallingConvention = global::System.Runtime.InteropServices.CallingConvention.StdCall)]
     [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [global::System.Security.SuppressUnmanagedCodeSecurity]
     public static extern unsafe void* CreateEventW(_SECURITY_ATTRIBUTES* p0, int p1, int p2, char* p3);
 
-    [global::System.Runtime.InteropServices.DllImport("", SetLastError = true, CallingConvention = global::System.Runtime.InteropServices.CallingConvention.Cdecl)]
+    [global::System.Runtime.InteropServices.DllImport("msvcrt.dll", SetLastError = true, CallingConvention = global::System.Runtime.InteropServices.CallingConvention.Cdecl)]
     [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [global::System.Security.SuppressUnmanagedCodeSecurity]
     public static extern unsafe void delete(void* p0);
 
-    [global::System.Runtime.InteropServices.DllImport("", SetLastError = true, CallingConvention = global::System.Runtime.InteropServices.CallingConvention.StdCall)]
+    [global::System.Runtime.InteropServices.DllImport("kernel32.dll", SetLastError = true, CallingConvention = global::System.Runtime.InteropServices.CallingConvention.StdCall)]
     [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [global::System.Security.SuppressUnmanagedCodeSecurity]
     public static extern uint GetLastError();
 
-    [global::System.Runtime.InteropServices.DllImport("", SetLastError = true, CallingConvention = global::System.Runtime.InteropServices.CallingConvention.StdCall)]
+    [global::System.Runtime.InteropServices.DllImport("kernel32.dll", SetLastError = true, CallingConvention = global::System.Runtime.InteropServices.CallingConvention.StdCall)]
     [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [global::System.Security.SuppressUnmanagedCodeSecurity]
     public static extern unsafe int GetOverlappedResult(void* p0, _OVERLAPPED* p1, uint* p2, int p3);
 
-    [global::System.Runtime.InteropServices.DllImport("", SetLastError = true, CallingConvention = global::System.Runtime.InteropServices.CallingConvention.Cdecl)]
+    [global::System.Runtime.InteropServices.DllImport("msvcrt.dll", SetLastError = true, CallingConvention = global::System.Runtime.InteropServices.CallingConvention.Cdecl)]
     [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [global::System.Security.SuppressUnmanagedCodeSecurity]
     public static extern unsafe void gy(void* p0);
 
-    [global::System.Runtime.InteropServices.DllImport("", SetLastError = true, CallingConvention = global::System.Runtime.InteropServices.CallingConvention.Cdecl)]
+    [global::System.Runtime.InteropServices.DllImport("msvcrt.dll", SetLastError = true, CallingConvention = global::System.Runtime.InteropServices.CallingConvention.Cdecl)]
     [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [global::System.Security.SuppressUnmanagedCodeSecurity]
     public static extern unsafe void* memset(void* p0, int p1, uint p2);
 
-    [global::System.Runtime.InteropServices.DllImport("", SetLastError = true, CallingConvention = global::System.Runtime.InteropServices.CallingConvention.StdCall)]
+    [global::System.Runtime.InteropServices.DllImport("kernel32.dll", SetLastError = true, CallingConvention = global::System.Runtime.InteropServices.CallingConvention.StdCall)]
     [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [global::System.Security.SuppressUnmanagedCodeSecurity]
     public static extern unsafe void* CreateFileW(char* p0, uint p1, uint p2, _SECURITY_ATTRIBUTES* p3, uint p4, uint p5, void* p6);
 
-    [global::System.Runtime.InteropServices.DllImport("", SetLastError = true, CallingConvention = global::System.Runtime.InteropServices.CallingConvention.StdCall)]
+    [global::System.Runtime.InteropServices.DllImport("kernel32.dll", SetLastError = true, CallingConvention = global::System.Runtime.InteropServices.CallingConvention.StdCall)]
     [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [global::System.Security.SuppressUnmanagedCodeSecurity]
     public static extern unsafe int ReadFile(void* p0, void* p1, uint p2, uint* p3, _OVERLAPPED* p4);
 
-    [global::System.Runtime.InteropServices.DllImport("", SetLastError = true, CallingConvention = global::System.Runtime.InteropServices.CallingConvention.StdCall)]
+    [global::System.Runtime.InteropServices.DllImport("kernel32.dll", SetLastError = true, CallingConvention = global::System.Runtime.InteropServices.CallingConvention.StdCall)]
     [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [global::System.Security.SuppressUnmanagedCodeSecurity]
     public static extern unsafe int SetCommConfig(void* p0, _COMMCONFIG* p1, uint p2);
 
-    [global::System.Runtime.InteropServices.DllImport("", SetLastError = true, CallingConvention = global::System.Runtime.InteropServices.CallingConvention.StdCall)]
+    [global::System.Runtime.InteropServices.DllImport("kernel32.dll", SetLastError = true, CallingConvention = global::System.Runtime.InteropServices.CallingConvention.StdCall)]
     [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [global::System.Security.SuppressUnmanagedCodeSecurity]
     public static extern unsafe int SetCommTimeouts(void* p0, _COMMTIMEOUTS* p1);
 
-    [global::System.Runtime.InteropServices.DllImport("", SetLastError = true, CallingConvention = global::System.Runtime.InteropServices.CallingConvention.StdCall)]
+    [global::System.Runtime.InteropServices.DllImport("kernel32.dll", SetLastError = true, CallingConvention = global::System.Runtime.InteropServices.CallingConvention.StdCall)]
     [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [global::System.Security.SuppressUnmanagedCodeSecurity]
     public static extern unsafe int SetCommState(void* p0, _DCB* p1);
 
-    [global::System.Runtime.InteropServices.DllImport("", SetLastError = true, CallingConvention = global::System.Runtime.InteropServices.CallingConvention.StdCall)]
+    [global::System.Runtime.InteropServices.DllImport("kernel32.dll", SetLastError = true, CallingConvention = global::System.Runtime.InteropServices.CallingConvention.StdCall)]
     [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [global::System.Security.SuppressUnmanagedCodeSecurity]
     public static extern unsafe int WriteFile(void* p0, void* p1, uint p2, uint* p3, _OVERLAPPED* p4);
 
-    [global::System.Runtime.InteropServices.DllImport("", SetLastError = true, CallingConvention = global::System.Runtime.InteropServices.CallingConvention.StdCall)]
+    [global::System.Runtime.InteropServices.DllImport("kernel32.dll", SetLastError = true, CallingConvention = global::System.Runtime.InteropServices.CallingConvention.StdCall)]
     [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [global::System.Security.SuppressUnmanagedCodeSecurity]
     public static extern unsafe int ClearCommBreak(void* p0);
 
-    [global::System.Runtime.InteropServices.DllImport("", SetLastError = true, CallingConvention = global::System.Runtime.InteropServices.CallingConvention.StdCall)]
+    [global::System.Runtime.InteropServices.DllImport("kernel32.dll", SetLastError = true, CallingConvention = global::System.Runtime.InteropServices.CallingConvention.StdCall)]
     [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [global::System.Security.SuppressUnmanagedCodeSecurity]
     public static extern unsafe int SetCommBreak(void* p0);
 
-    [global::System.Runtime.InteropServices.DllImport("", SetLastError = true, CallingConvention = global::System.Runtime.InteropServices.CallingConvention.StdCall)]
+    [global::System.Runtime.InteropServices.DllImport("kernel32.dll", SetLastError = true, CallingConvention = global::System.Runtime.InteropServices.CallingConvention.StdCall)]
     [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [global::System.Security.SuppressUnmanagedCodeSecurity]
     public static extern unsafe int SetEvent(void* p0);
 
-    [global::System.Runtime.InteropServices.DllImport("", SetLastError = true, CallingConvention = global::System.Runtime.InteropServices.CallingConvention.StdCall)]
+    [global::System.Runtime.InteropServices.DllImport("kernel32.dll", SetLastError = true, CallingConvention = global::System.Runtime.InteropServices.CallingConvention.StdCall)]
     [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [global::System.Security.SuppressUnmanagedCodeSecurity]
     public static extern unsafe uint WaitForSingleObject(void* p0, uint p1);
 
-    [global::System.Runtime.InteropServices.DllImport("", SetLastError = true, CallingConvention = global::System.Runtime.InteropServices.CallingConvention.StdCall)]
+    [global::System.Runtime.InteropServices.DllImport("kernel32.dll", SetLastError = true, CallingConvention = global::System.Runtime.InteropServices.CallingConvention.StdCall)]
     [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [global::System.Security.SuppressUnmanagedCodeSecurity]
     public static extern unsafe int GetCommState(void* p0, _DCB* p1);
 
-    [global::System.Runtime.InteropServices.DllImport("", SetLastError = true, CallingConvention = global::System.Runtime.InteropServices.CallingConvention.StdCall)]
+    [global::System.Runtime.InteropServices.DllImport("kernel32.dll", SetLastError = true, CallingConvention = global::System.Runtime.InteropServices.CallingConvention.StdCall)]
     [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [global::System.Security.SuppressUnmanagedCodeSecurity]
     public static extern unsafe int ClearCommError(void* p0, uint* p1, _COMSTAT* p2);
 
-    [global::System.Runtime.InteropServices.DllImport("", SetLastError = true, CallingConvention = global::System.Runtime.InteropServices.CallingConvention.StdCall)]
+    [global::System.Runtime.InteropServices.DllImport("kernel32.dll", SetLastError = true, CallingConvention = global::System.Runtime.InteropServices.CallingConvention.StdCall)]
     [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [global::System.Security.SuppressUnmanagedCodeSecurity]
     public static extern unsafe int GetDefaultCommConfigW(char* p0, _COMMCONFIG* p1, uint* p2);
 
-    [global::System.Runtime.InteropServices.DllImport("", SetLastError = true, CallingConvention = global::System.Runtime.InteropServices.CallingConvention.StdCall)]
+    [global::System.Runtime.InteropServices.DllImport("kernel32.dll", SetLastError = true, CallingConvention = global::System.Runtime.InteropServices.CallingConvention.StdCall)]
     [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [global::System.Security.SuppressUnmanagedCodeSecurity]
     public static extern unsafe int lstrlenA(sbyte* p0);
 
-    [global::System.Runtime.InteropServices.DllImport("", SetLastError = true, CallingConvention = global::System.Runtime.InteropServices.CallingConvention.StdCall)]
+    [global::System.Runtime.InteropServices.DllImport("kernel32.dll", SetLastError = true, CallingConvention = global::System.Runtime.InteropServices.CallingConvention.StdCall)]
     [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [global::System.Security.SuppressUnmanagedCodeSecurity]
     public static extern unsafe int GetCommModemStatus(void* p0, uint* p1);
 
-    [global::System.Runtime.InteropServices.DllImport("", SetLastError = true, CallingConvention = global::System.Runtime.InteropServices.CallingConvention.StdCall)]
+    [global::System.Runtime.InteropServices.DllImport("kernel32.dll", SetLastError = true, CallingConvention = global::System.Runtime.InteropServices.CallingConvention.StdCall)]
     [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [global::System.Security.SuppressUnmanagedCodeSecurity]
     public static extern unsafe int SetupComm(void* p0, uint p1, uint p2);

@@ -781,7 +781,7 @@ public CBLParameter GetIDNR(bool openConnection)
             return GetCBLDiagParameter(CBLParameter.VType.intValue, IDNRFormatFactor, IDNRName, IDNRDesc, IDNRUnit, GetRandomNumber());
         }
         
-        return GetCBLDiagParameter(CBLParameter.VType.intValue, IDNRFormatFactor, IDNRName, IDNRDesc, IDNRUnit, irMonApi.GetIDNR());                
+        return GetCBLDiagParameter(CBLParameter.VType.intValue, IDNRFormatFactor, IDNRName, IDNRDesc, IDNRUnit, irMonApi.GetIDNRLong());                
     }
     catch (Exception ex)
     {

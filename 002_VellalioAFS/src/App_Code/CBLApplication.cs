@@ -7,8 +7,6 @@ using System.Runtime.Serialization.Formatters;
 using System.Runtime.Serialization.Formatters.Binary;
 using System.IO;
 using System.Security.Cryptography;
-using net.iridiumcanada.Util;
-using net.iridiumcanada.Scala;
 using Vellalio.AFS.App_Code.Common;
 using Vellalio.App_Misc;
 using Vellalio.AFS.Sync;
@@ -344,7 +342,7 @@ namespace Vellalio.AFS.App_Code
         /// </summary>
         private static DataSet GetHistory()
         {
-            DbHandler dh = new DbHandler("SELECT * FROM AFS_history WHERE update_required = 1" + 
+            DbHandler dh = new DbHandler("SELECT * FROM AFS_history WHERE update_required = 1 " + 
                                          "ORDER BY log_date", "AFS_history", false, true);
             DataSet dataSet = dh.GetDataSet();
             return dataSet;

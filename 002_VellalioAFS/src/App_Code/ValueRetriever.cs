@@ -1,7 +1,3 @@
-using Vellalio.Xml;
-using NormeTec.App_Code.Entities;
-using NormeTec.App_Code.DataMappers;
-using NormeTec.App_Code.UcApi;
 using log4net;
 
 namespace Vellalio.AFS.App_Code
