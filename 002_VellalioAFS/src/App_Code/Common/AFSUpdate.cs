@@ -30,6 +30,9 @@ namespace Vellalio.AFS.App_Code.Common
         /// </summary>
         public int ID { get { return id; } }
 
+        /// <summary>
+        /// UpdateUpdate calls ToString on this value, so it must be set before saving.
+        /// </summary>
         public System.Version Version { get; set; }
         public String Source { get; set; }
         public int Active { get; set; }
