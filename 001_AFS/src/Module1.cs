@@ -433,4 +433,248 @@ internal class Module1
         *(int*)((IntPtr)serial + 12) = 0;
         return eevent;
     }
+
+    /// <summary>
+    /// The one port that ComOpen opens and ComClose closes. It lives in native memory, zeroed, so
+    /// that the helpers reach its fields by offset.
+    /// </summary>
+    private static readonly unsafe CSerial* serial = Module1.SerialNew();
+
+    private static unsafe CSerial* SerialNew()
+    {
+        int* p = (int*)global::System.Runtime.InteropServices.Marshal.AllocHGlobal(sizeof(CSerial));
+        for (int i = 0; i < sizeof(CSerial) / 4; i++)
+            p[i] = 0;
+        return (CSerial*)p;
+    }
+
+    /// <summary>
+    /// Opens "\\.\COMn" with no sharing, at 9600 baud, 8 data bits, no parity and one stop bit,
+    /// then asks the box for its software version to see that one answers. A port still open is
+    /// closed first. Returns 1 when the box answered, -3 when the port could not be opened or set
+    /// up, and otherwise ComRequest's code, with the port closed again.
+    /// </summary>
+    internal static unsafe int ComOpen(int port)
+    {
+        Module1.SerialClose(Module1.serial);
+        fixed (char* lpszDevice = "\\\\.\\COM" + port)
+        {
+            if (Module1.SerialCheckPort(lpszDevice) != CSerial.EPort.Available || Module1.SerialOpen(Module1.serial, lpszDevice, 64U, 64U) != 0 || Module1.SerialSetup(Module1.serial, 9600U) != 0)
+            {
+                Module1.SerialClose(Module1.serial);
+                return -3;
+            }
+        }
+        byte* reply = stackalloc byte[256];
+        int size;
+        // 'V' asks for the software version.
+        int num = Module1.ComRequest((byte)86, null, 0, reply, &size);
+        if (num != 1)
+            Module1.SerialClose(Module1.serial);
+        return num;
+    }
+
+    /// <summary>
+    /// SerialClose returns 0 in every path, also when no port is open, so this returns 1, the
+    /// success that IrMonAPI.ComInternalClose expects.
+    /// </summary>
+    internal static unsafe int ComClose()
+    {
+        return Module1.SerialClose(Module1.serial) == 0 ? 1 : 0;
+    }
+
+    /// <summary>
+    /// Reads the 32-bit register at address into value. Returns 1 or ComRequest's code.
+    /// </summary>
+    internal static unsafe int ComReadData(int address, int* value)
+    {
+        byte* data = stackalloc byte[1];
+        byte* reply = stackalloc byte[256];
+        int size;
+        *data = (byte)address;
+        // 'R' reads a register; the box answers with its four bytes, most significant first.
+        int num = Module1.ComRequest((byte)82, data, 1, reply, &size);
+        if (num == 1)
+            *value = Module1.Convert100(*reply, reply[1], reply[2], reply[3], 4);
+        return num;
+    }
+
+    /// <summary>
+    /// Writes value to the 32-bit register at address. Returns 1 or ComRequest's code.
+    /// </summary>
+    internal static unsafe int ComWriteData(int address, int value)
+    {
+        byte* data = stackalloc byte[5];
+        byte* reply = stackalloc byte[256];
+        int size;
+        *data = (byte)address;
+        // The value goes most significant byte first, the order Convert100 reads back.
+        data[1] = (byte)(value >> 24);
+        data[2] = (byte)(value >> 16);
+        data[3] = (byte)(value >> 8);
+        data[4] = (byte)value;
+        // 'W' writes a register.
+        return Module1.ComRequest((byte)87, data, 5, reply, &size);
+    }
+
+    /// <summary>
+    /// Copies the box's software version text into version, cut to length - 1 bytes and ended
+    /// with 0. Returns 1 or ComRequest's code.
+    /// </summary>
+    internal static unsafe int ComGetSW_version(sbyte* version, int length)
+    {
+        byte* reply = stackalloc byte[256];
+        int size;
+        int num = Module1.ComRequest((byte)86, null, 0, reply, &size);
+        if (num == 1)
+        {
+            if (size > length - 1)
+                size = length - 1;
+            for (int i = 0; i < size; i++)
+                version[i] = (sbyte)reply[i];
+            version[size] = 0;
+        }
+        return num;
+    }
+
+    /// <summary>
+    /// 'S' makes the box clear its periodic counters and count the service. Returns 1 or
+    /// ComRequest's code.
+    /// </summary>
+    internal static unsafe int ComClearService()
+    {
+        byte* reply = stackalloc byte[256];
+        int size;
+        return Module1.ComRequest((byte)83, null, 0, reply, &size);
+    }
+
+    /// <summary>
+    /// 'E' makes the box reset its ELT counter and count the reset. Returns 1 or ComRequest's
+    /// code.
+    /// </summary>
+    internal static unsafe int ComEOLReset()
+    {
+        byte* reply = stackalloc byte[256];
+        int size;
+        return Module1.ComRequest((byte)69, null, 0, reply, &size);
+    }
+
+    /// <summary>
+    /// Sends one request frame, STX (2), command, data length, data and ComChecksum of the bytes
+    /// before it, and reads the reply frame of the same form (see the box stand-in for the
+    /// commands). Returns 1 when the reply checks and answers the same command, 0 when no whole
+    /// reply arrives in time, -1 for a bad checksum and -2 when the box refuses the request. The
+    /// reply's data goes to reply, at most 255 bytes, and its length to replySize.
+    /// </summary>
+    internal static unsafe int ComRequest(byte command, byte* data, int size, byte* reply, int* replySize)
+    {
+        byte* frame = stackalloc byte[260];
+        *frame = (byte)2;
+        frame[1] = command;
+        frame[2] = (byte)size;
+        for (int i = 0; i < size; i++)
+            frame[3 + i] = data[i];
+        frame[3 + size] = Module1.ComChecksum(frame, (sbyte)(3 + size));
+        uint num;
+        // Bytes left from an earlier reply would be read as the start of this one.
+        if (Module1.SerialPurge(Module1.serial) != 0 || Module1.SerialWrite(Module1.serial, (void*)frame, (uint)(4 + size), &num) != 0 || num != (uint)(4 + size))
+            return 0;
+        // The read timeouts set by SerialSetup make a read return short when the box is silent.
+        // The header gives the length of the data that follows, then the checksum.
+        if (Module1.SerialRead(Module1.serial, (void*)frame, 3U, &num) != 0 || num != 3U)
+            return 0;
+        int length = (int)frame[2];
+        if (Module1.SerialRead(Module1.serial, (void*)(frame + 3), (uint)(length + 1), &num) != 0 || num != (uint)(length + 1))
+            return 0;
+        // ComChecksum counts at most 127 bytes, so a longer reply does not check either.
+        if (*frame != (byte)2 || length > 124 || Module1.ComChecksum(frame, (sbyte)(3 + length)) != frame[3 + length])
+            return -1;
+        // The box answers a request it refuses with NAK (0x15) instead of the command.
+        if (frame[1] != command)
+            return -2;
+        for (int i = 0; i < length; i++)
+            reply[i] = frame[3 + i];
+        *replySize = length;
+        return 1;
+    }
+
+    /// <summary>
+    /// Opens the device for read and write with no sharing, as SerialCheckPort does, and sets the
+    /// driver's queue sizes. The handle goes to +8. Returns 0 or the Win32 error, which is also
+    /// left at +4; the caller closes the port after a failed SetupComm.
+    /// </summary>
+    internal static unsafe int SerialOpen(CSerial* serial, char* lpszDevice, uint dwInQueue, uint dwOutQueue)
+    {
+        *(int*)((IntPtr)serial + 4) = 0;
+        void* hFile = Module1.CreateFileW(lpszDevice, 3221225472U, 0U, (_SECURITY_ATTRIBUTES*)null, 3U, 0U, null);
+        if ((IntPtr)hFile == (IntPtr)(-1))
+        {
+            *(int*)((IntPtr)serial + 4) = (int)Module1.GetLastError();
+            return *(int*)((IntPtr)serial + 4);
+        }
+        *(int*)((IntPtr)serial + 8) = (int)hFile;
+        if (Module1.SetupComm(hFile, dwInQueue, dwOutQueue) == 0)
+            *(int*)((IntPtr)serial + 4) = (int)Module1.GetLastError();
+        return *(int*)((IntPtr)serial + 4);
+    }
+
+    /// <summary>
+    /// Sets the line to dwBaudrate with 8 data bits, no parity and one stop bit. Reads time out
+    /// 500 ms after they start, writes likewise. Returns 0 or the Win32 error, also left at +4.
+    /// </summary>
+    internal static unsafe int SerialSetup(CSerial* serial, uint dwBaudrate)
+    {
+        *(int*)((IntPtr)serial + 4) = 0;
+        void* hFile = (void*)*(int*)((IntPtr)serial + 8);
+        CSerial.CDCB cdcb;
+        _DCB* dcb = (_DCB*)Module1.SerialInitDcb(&cdcb);
+        if (Module1.GetCommState(hFile, dcb) == 0)
+        {
+            *(int*)((IntPtr)serial + 4) = (int)Module1.GetLastError();
+            return *(int*)((IntPtr)serial + 4);
+        }
+        dcb->BaudRate = dwBaudrate;
+        dcb->ByteSize = (byte)8;
+        // 0 is NOPARITY and, for StopBits, ONESTOPBIT.
+        dcb->Parity = (byte)0;
+        dcb->StopBits = (byte)0;
+        if (Module1.SetCommState(hFile, dcb) == 0)
+        {
+            *(int*)((IntPtr)serial + 4) = (int)Module1.GetLastError();
+            return *(int*)((IntPtr)serial + 4);
+        }
+        _COMMTIMEOUTS timeouts;
+        timeouts.ReadIntervalTimeout = 0U;
+        timeouts.ReadTotalTimeoutMultiplier = 0U;
+        timeouts.ReadTotalTimeoutConstant = 500U;
+        timeouts.WriteTotalTimeoutMultiplier = 0U;
+        timeouts.WriteTotalTimeoutConstant = 500U;
+        if (Module1.SetCommTimeouts(hFile, &timeouts) == 0)
+            *(int*)((IntPtr)serial + 4) = (int)Module1.GetLastError();
+        return *(int*)((IntPtr)serial + 4);
+    }
+
+    /// <summary>
+    /// Writes without overlapping, so it returns when the bytes are sent or the write timeout is
+    /// up; pdwWritten tells how many went. Returns 0 or the Win32 error, also left at +4.
+    /// </summary>
+    internal static unsafe int SerialWrite(CSerial* serial, void* pData, uint iLen, uint* pdwWritten)
+    {
+        *(int*)((IntPtr)serial + 4) = 0;
+        if (Module1.WriteFile((void*)*(int*)((IntPtr)serial + 8), pData, iLen, pdwWritten, (_OVERLAPPED*)null) == 0)
+            *(int*)((IntPtr)serial + 4) = (int)Module1.GetLastError();
+        return *(int*)((IntPtr)serial + 4);
+    }
+
+    /// <summary>
+    /// Reads without overlapping, so it returns when iLen bytes came or the read timeout is up;
+    /// pdwRead tells how many came. Returns 0 or the Win32 error, also left at +4.
+    /// </summary>
+    internal static unsafe int SerialRead(CSerial* serial, void* pData, uint iLen, uint* pdwRead)
+    {
+        *(int*)((IntPtr)serial + 4) = 0;
+        if (Module1.ReadFile((void*)*(int*)((IntPtr)serial + 8), pData, iLen, pdwRead, (_OVERLAPPED*)null) == 0)
+            *(int*)((IntPtr)serial + 4) = (int)Module1.GetLastError();
+        return *(int*)((IntPtr)serial + 4);
+    }
 }
