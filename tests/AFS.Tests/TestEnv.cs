@@ -1,0 +1,81 @@
+using System;
+using System.Data.SqlServerCe;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using Vellalio.AFS.App_Code;
+using Vellalio.AFS.App_Code.Common;
+using Vellalio.AFS.Sync;
+using Vellalio.App_Misc;
+
+[assembly: Xunit.CollectionBehavior(DisableTestParallelization = true)]
+
+namespace AFS.Tests
+{
+    /// <summary>
+    /// Shared test state: a fresh data folder made by the install step, the registration a test
+    /// writes for itself, and raw SQL on the current test database.
+    /// </summary>
+    internal static class TestEnv
+    {
+        public static string RepoRoot { get; } = typeof(TestEnv).Assembly.GetCustomAttributes<AssemblyMetadataAttribute>()
+            .First(a => a.Key == "RepoRoot").Value;
+
+        /// <summary>
+        /// Runs 002_VellalioAFS/install.sh on a new temporary folder and points the program at it.
+        /// </summary>
+        public static string NewDataDirectory()
+        {
+            string dir = Path.Combine(Path.GetTempPath(), "afs-test-" + Guid.NewGuid().ToString("N"));
+            string script = Path.Combine(RepoRoot, "002_VellalioAFS", "install.sh");
+            using (Process install = Process.Start(new ProcessStartInfo("bash", "\"" + script + "\" \"" + dir + "\"") { UseShellExecute = false }))
+            {
+                install.WaitForExit();
+                if (install.ExitCode != 0)
+                    throw new Exception("install.sh failed with " + install.ExitCode);
+            }
+            CBLApplication.DataDirectory = dir;
+            AppDomain.CurrentDomain.SetData("DataDirectory", dir);
+            CBLApplication.ProductNumber = "";
+            CBLApplication.SeriesNumber = "";
+            CBLApplication.Description = "";
+            return dir;
+        }
+
+        /// <summary>
+        /// Stores app_status 0 and the given technician, as registration and a sync would.
+        /// </summary>
+        public static void Register(int technicianId, int active)
+        {
+            AFSSettings setting = CBLApplication.GetSettings();
+            setting.Status = AFSSettings.AppStatus.OK;
+            CBLApplication.UpdateSettings(setting);
+            CBLApplication.SerializeAndSave(new CBLUser { Id = technicianId, Active = active });
+        }
+
+        public static object Scalar(string sql)
+        {
+            return Run(sql, cmd => cmd.ExecuteScalar());
+        }
+
+        public static int Exec(string sql)
+        {
+            return Run(sql, cmd => cmd.ExecuteNonQuery());
+        }
+
+        private static T Run<T>(string sql, Func<SqlCeCommand, T> run)
+        {
+            SqlCeConnection conn = new SqlCeConnection(Connection.ConnectionString);
+            conn.Open();
+            try
+            {
+                return run(new SqlCeCommand(sql, conn));
+            }
+            finally
+            {
+                conn.Close();
+            }
+        }
+    }
+}
