@@ -700,7 +700,7 @@ namespace Vellalio.AFS.App_Code
                 PnlProgress.Show();
                 PnlProgress.BringToFront();
                 pBar1.Style = ProgressBarStyle.Marquee;
-            }, msg);
+            });
         }
 
         private void HideProgress(String msg)
@@ -710,7 +710,7 @@ namespace Vellalio.AFS.App_Code
                 ShowStatus(msg);
                 PnlProgress.Hide();
                 pBarLabel.Text = msg;
-            }, msg);
+            });
         }
 
         private void ShowStatus(String msg)
@@ -722,7 +722,7 @@ namespace Vellalio.AFS.App_Code
                 PnlStatus.Location = PnlProgress.Location;
                 PnlStatus.Show();
                 PnlStatus.BringToFront();
-            }, msg);
+            });
         }
 
         private void HideStatus(String msg)
@@ -730,7 +730,7 @@ namespace Vellalio.AFS.App_Code
             PnlStatus.BeginInvoke((MethodInvoker)delegate()
             {
                 PnlStatus.Hide();
-            }, msg);
+            });
         }
 
         private void HandleRetrieveCompletedEvent(Object sender, CBLEventArgs e)
