@@ -255,11 +255,12 @@ namespace Vellalio.AFS.App_Code
                     // The client certificate is read from DataDirectory on every call, so
                     // DataDirectory must be set before the first sync. A missing or unreadable
                     // file throws and ends up in the catch below.
-                    System.Security.Cryptography.X509Certificates.X509Certificate store = new System.Security.Cryptography.X509Certificates.X509Certificate();
+                    System.Security.Cryptography.X509Certificates.X509Certificate store;
 
                     xcPath = CBLApplication.DataDirectory + @"\" + "304e746b74236e39.crt";
 
-                    store.Import(xcPath, "CERTIFICATE_PASSWORD", System.Security.Cryptography.X509Certificates.X509KeyStorageFlags.DefaultKeySet);
+                    // Loaded through the constructor: Mono refuses Import on an existing certificate object.
+                    store = new System.Security.Cryptography.X509Certificates.X509Certificate(xcPath, "CERTIFICATE_PASSWORD", System.Security.Cryptography.X509Certificates.X509KeyStorageFlags.DefaultKeySet);
                     AfsServiceObject.ClientCertificates.Add(store);
 
                     // The locally stored user only supplies the Id for the lookup.
