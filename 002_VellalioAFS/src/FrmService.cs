@@ -102,14 +102,14 @@ namespace Vellalio.AFS
 
         /// <summary>
         /// Raised on a pool thread. Ok is set before Completed, so the polling worker never sees
-        /// Completed without the outcome. Clearing is offered only on freshly read values.
+        /// Completed without the outcome.
         /// </summary>
         void UcValues_RetrieveCompleted(object sender, EventArgs e)
         {
             logger.Debug("UcValues_RetrieveCompleted");
             saveStatus.RetrieveCompletedOk = true;
             saveStatus.RetrieveCompleted = true;
-            BeginInvoke((MethodInvoker)delegate { EnableActions(true, true); });
+            BeginInvoke((MethodInvoker)delegate { EnableActions(true); });
         }
 
         void UcValues_Error(object sender, CBLErrorEventArgs e)
@@ -117,7 +117,7 @@ namespace Vellalio.AFS
             logger.Error("UcValues_Error", e.Exception);
             saveStatus.RetrieveCompletedOk = false;
             saveStatus.RetrieveCompleted = true;
-            BeginInvoke((MethodInvoker)delegate { EnableActions(true, false); });
+            BeginInvoke((MethodInvoker)delegate { EnableActions(true); });
         }
 
         private void bgwService_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
@@ -143,29 +143,26 @@ namespace Vellalio.AFS
             }
         }
 
-        private void EnableActions(bool read, bool clear)
+        private void EnableActions(bool enabled)
         {
-            BtnReadValues.Enabled = read;
-            BtnClearService.Enabled = clear;
-            BtnClearELT.Enabled = clear;
+            BtnReadValues.Enabled = enabled;
+            BtnClearService.Enabled = enabled;
+            BtnClearELT.Enabled = enabled;
         }
 
         private void ucIdInput1_ValidatedChanged(object sender, EventArgs e)
         {
             bool valid = ((UcIdInputEventArgs)e).IsValid;
             logger.Debug("ucIdInput1_ValidatedChanged " + valid);
-            EnableActions(valid, false);
+            EnableActions(valid);
             BtnPrint.Enabled = valid;
         }
 
         /// <summary>
-        /// Raised on every check. Values read before belong to the previous unit, so clearing
-        /// waits for a new read.
+        /// Raised on every check, while ValidatedChanged is raised only when the validity changes.
         /// </summary>
         private void ucIdInput1_SerialNumberChanged(object sender, EventArgs e)
         {
-            BtnClearService.Enabled = false;
-            BtnClearELT.Enabled = false;
             if (((UcIdInputEventArgs)e).IsValid)
             {
                 ucIdInput1.Save();
@@ -179,11 +176,11 @@ namespace Vellalio.AFS
         private void BtnReadValues_Click(object sender, EventArgs e)
         {
             logger.Debug("BtnReadValues_Click " + CBLApplication.GetAppInfo());
-            EnableActions(false, false);
-            // On false no event follows, so the button comes back at once.
+            EnableActions(false);
+            // On false no event follows, so the buttons come back at once.
             if (!ucCBLValues.GetCBLValues())
             {
-                BtnReadValues.Enabled = true;
+                EnableActions(true);
             }
         }
 

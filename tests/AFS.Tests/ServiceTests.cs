@@ -134,17 +134,15 @@ namespace AFS.Tests
             using (FrmService form = new FrmService())
             {
                 form.Show();
-                Button read = FormTest.Get<Button>(form, "BtnReadValues"), print = FormTest.Get<Button>(form, "BtnPrint");
+                Button[] actions = new[] { "BtnReadValues", "BtnClearService", "BtnClearELT", "BtnPrint" }.Select(n => FormTest.Get<Button>(form, n)).ToArray();
                 FormTest.SetUnit(form, "P1", "1999");
-                Assert.True(read.Enabled && print.Enabled);
+                Assert.True(actions.All(b => b.Enabled));
                 foreach (string serial in new[] { "2000", "999", "12a" })
                 {
                     FormTest.SetUnit(form, "P1", serial);
-                    Assert.False(read.Enabled || print.Enabled, serial);
+                    Assert.False(actions.Any(b => b.Enabled), serial);
                 }
                 FormTest.SetUnit(form, "P1", "1999");
-                // Clearing waits for values read from the box.
-                Assert.False(FormTest.Get<Button>(form, "BtnClearService").Enabled || FormTest.Get<Button>(form, "BtnClearELT").Enabled);
                 Assert.Equal("1999", CBLApplication.SeriesNumber);
             }
         }
