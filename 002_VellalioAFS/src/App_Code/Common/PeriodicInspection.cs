@@ -101,40 +101,7 @@ namespace Vellalio.AFS.App_Code.Common
                     {
                         DataRow row = DataRows[i];
 
-                        //The data retrieved from the database is in raw format, so the data is pushed through the GetManual methods
-                        PI.Values.Add(CBL.GetManualTAAxT(Convert.ToInt32(row["data_TAAxT"])));
-                        PI.Values.Add(CBL.GetManualTAAxTR(Convert.ToInt32(row["data_TAAxTR"])));
-                        PI.Values.Add(CBL.GetManualPAAxT(Convert.ToInt32(row["data_PAAxT"])));
-                        PI.Values.Add(CBL.GetManualPAKT(Convert.ToInt32(row["data_PAKT"])));
-                        PI.Values.Add(CBL.GetManualTADT(Convert.ToInt32(row["data_TADT"])));
-                        PI.Values.Add(CBL.GetManualAAS(Convert.ToInt32(row["data_AAS"])));
-                        PI.Values.Add(CBL.GetManualASERV(Convert.ToInt32(row["data_ASERV"])));
-                        PI.Values.Add(CBL.GetManualIMED(Convert.ToInt32(row["data_IMED"])));
-                        PI.Values.Add(CBL.GetManualALA(Convert.ToInt32(row["data_ALA"])));
-                        PI.Values.Add(CBL.GetManualAALA(Convert.ToInt32(row["data_AALA"])));
-                        PI.Values.Add(CBL.GetManualAOLA(Convert.ToInt32(row["data_AOLA"])));
-                        PI.Values.Add(CBL.GetManualAABT(Convert.ToInt32(row["data_AABT"])));
-                        PI.Values.Add(CBL.GetManualAEUP(Convert.ToInt32(row["data_AEUP"])));
-                        // AFSERV, CLCT and PAOLUP are read through GetIntColumn with a default (0,
-                        // 700 and 0), so a row lacking a usable value for these columns still
-                        // loads; the other columns go through Convert.ToInt32 and a DBNull there
-                        // throws.
-                        PI.Values.Add(CBL.GetManualAFSERV(DbHandler.GetIntColumn(row, "data_AFSERV", 0)));
-                        PI.Values.Add(CBL.GetManualAEDWN(Convert.ToInt32(row["data_AEDWN"])));
-                        PI.Values.Add(CBL.GetManualSFSTAT(Convert.ToInt32(row["data_SFSTAT"])));
-                        PI.Values.Add(CBL.GetManualIDNR(Convert.ToInt32(row["data_IDNR"])));
-                        PI.Values.Add(CBL.GetManualAOLUP(Convert.ToInt32(row["data_AOLUP"])));
-                        PI.Values.Add(CBL.GetManualPADT(Convert.ToInt32(row["data_PADT"])));
-                        PI.Values.Add(CBL.GetManualIMED20(Convert.ToInt32(row["data_IMED20"])));
-                        PI.Values.Add(CBL.GetManualEOL(Convert.ToInt32(row["data_EOL"])));
-                        PI.Values.Add(CBL.GetManualEOLCNT(Convert.ToInt32(row["data_EOLCNT"])));
-                        PI.Values.Add(CBL.GetManualCLIM_1(Convert.ToInt32(row["data_CLIM_1"])));
-                        PI.Values.Add(CBL.GetManualCLCT(DbHandler.GetIntColumn(row, "data_CLCT", 700)));
-                        PI.Values.Add(CBL.GetManualCLIM_2(Convert.ToInt32(row["data_CLIM_2"])));
-                        PI.Values.Add(CBL.GetManualSINTT(Convert.ToInt32(row["data_SINTT"])));
-                        PI.Values.Add(CBL.GetManualSINTAS(Convert.ToInt32(row["data_SINTAS"])));
-                        PI.Values.Add(CBL.GetManualCYCLET(Convert.ToInt32(row["data_CYCLET"])));
-                        PI.Values.Add(CBL.GetManualPAOLUP(DbHandler.GetIntColumn(row, "data_PAOLUP", 0)));
+                        PI.Values.AddRange(GetValues(row));
 
                         PI.Action = (CBLApplication.HistoryType)Convert.ToInt32(row["history_type"]);
                         PI.Date = Convert.ToDateTime(row["log_date"]);
@@ -148,6 +115,50 @@ namespace Vellalio.AFS.App_Code.Common
             {
                 throw new Exception("Error in PeriodicInspection, GetPI.", ex);
             }
+        }
+
+        /// <summary>
+        /// The register values of one AFS_history row (or a row with the same data_ columns), in
+        /// the order CBL.GetParameterNames lists them.
+        /// </summary>
+        internal static List<CBLParameter> GetValues(DataRow row)
+        {
+            List<CBLParameter> values = new List<CBLParameter>();
+            //The data retrieved from the database is in raw format, so the data is pushed through the GetManual methods
+            values.Add(CBL.GetManualTAAxT(Convert.ToInt32(row["data_TAAxT"])));
+            values.Add(CBL.GetManualTAAxTR(Convert.ToInt32(row["data_TAAxTR"])));
+            values.Add(CBL.GetManualPAAxT(Convert.ToInt32(row["data_PAAxT"])));
+            values.Add(CBL.GetManualPAKT(Convert.ToInt32(row["data_PAKT"])));
+            values.Add(CBL.GetManualTADT(Convert.ToInt32(row["data_TADT"])));
+            values.Add(CBL.GetManualAAS(Convert.ToInt32(row["data_AAS"])));
+            values.Add(CBL.GetManualASERV(Convert.ToInt32(row["data_ASERV"])));
+            values.Add(CBL.GetManualIMED(Convert.ToInt32(row["data_IMED"])));
+            values.Add(CBL.GetManualALA(Convert.ToInt32(row["data_ALA"])));
+            values.Add(CBL.GetManualAALA(Convert.ToInt32(row["data_AALA"])));
+            values.Add(CBL.GetManualAOLA(Convert.ToInt32(row["data_AOLA"])));
+            values.Add(CBL.GetManualAABT(Convert.ToInt32(row["data_AABT"])));
+            values.Add(CBL.GetManualAEUP(Convert.ToInt32(row["data_AEUP"])));
+            // AFSERV, CLCT and PAOLUP are read through GetIntColumn with a default (0,
+            // 700 and 0), so a row lacking a usable value for these columns still
+            // loads; the other columns go through Convert.ToInt32 and a DBNull there
+            // throws.
+            values.Add(CBL.GetManualAFSERV(DbHandler.GetIntColumn(row, "data_AFSERV", 0)));
+            values.Add(CBL.GetManualAEDWN(Convert.ToInt32(row["data_AEDWN"])));
+            values.Add(CBL.GetManualSFSTAT(Convert.ToInt32(row["data_SFSTAT"])));
+            values.Add(CBL.GetManualIDNR(Convert.ToInt32(row["data_IDNR"])));
+            values.Add(CBL.GetManualAOLUP(Convert.ToInt32(row["data_AOLUP"])));
+            values.Add(CBL.GetManualPADT(Convert.ToInt32(row["data_PADT"])));
+            values.Add(CBL.GetManualIMED20(Convert.ToInt32(row["data_IMED20"])));
+            values.Add(CBL.GetManualEOL(Convert.ToInt32(row["data_EOL"])));
+            values.Add(CBL.GetManualEOLCNT(Convert.ToInt32(row["data_EOLCNT"])));
+            values.Add(CBL.GetManualCLIM_1(Convert.ToInt32(row["data_CLIM_1"])));
+            values.Add(CBL.GetManualCLCT(DbHandler.GetIntColumn(row, "data_CLCT", 700)));
+            values.Add(CBL.GetManualCLIM_2(Convert.ToInt32(row["data_CLIM_2"])));
+            values.Add(CBL.GetManualSINTT(Convert.ToInt32(row["data_SINTT"])));
+            values.Add(CBL.GetManualSINTAS(Convert.ToInt32(row["data_SINTAS"])));
+            values.Add(CBL.GetManualCYCLET(Convert.ToInt32(row["data_CYCLET"])));
+            values.Add(CBL.GetManualPAOLUP(DbHandler.GetIntColumn(row, "data_PAOLUP", 0)));
+            return values;
         }
 
         /// <summary>
