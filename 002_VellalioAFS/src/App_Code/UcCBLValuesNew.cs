@@ -829,7 +829,9 @@ namespace Vellalio.AFS.App_Code
 
         private void SetSaveText(CBLParameter parameter)
         {
-            Control uc = this.Controls.Find("uc" + parameter.Name, true)[0];
+            // Off the UI thread the search waits for the Invoke below: Find walks the child
+            // collections, which the UI thread reorders meanwhile (BringToFront).
+            Control uc = InvokeRequired ? this : this.Controls.Find("uc" + parameter.Name, true)[0];
             if (uc != null)
             {
                 if (uc.InvokeRequired)
@@ -884,7 +886,9 @@ namespace Vellalio.AFS.App_Code
 
         private void SetControl(CBLParameter parameter)
         {
-            Control uc = this.Controls.Find("uc" + parameter.Name, true)[0];
+            // Off the UI thread the search waits for the Invoke below: Find walks the child
+            // collections, which the UI thread reorders meanwhile (BringToFront).
+            Control uc = InvokeRequired ? this : this.Controls.Find("uc" + parameter.Name, true)[0];
             if (uc != null)
             {
                 if (uc.InvokeRequired)
