@@ -148,43 +148,18 @@ namespace AFS.Tests
     internal static class Dialogs
     {
         /// <summary>
-        /// Runs action, answering each modal FrmMessage that opens with answer and collecting its text,
-        /// then pumps messages until done returns true (at most 60 s). The test thread gets a
-        /// WinForms synchronisation context, so BackgroundWorker completions arrive on it.
+        /// Runs action, answering each modal FrmMessage that opens with answer and collecting its text
+        /// (any other dialog under its type name), then pumps messages until done returns true (at
+        /// most 60 s).
         /// </summary>
         public static List<string> Answer(Action action, Func<List<string>, bool> done = null, DialogResult answer = DialogResult.OK)
         {
-            SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
-            List<string> texts = new List<string>();
-            List<Form> answered = new List<Form>();
-            System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 100 };
-            timer.Tick += (s, e) =>
-            {
-                // A dialog other than a message (a registration dialog that should not be there) is
-                // closed too, under its type name, so that a test fails instead of hanging.
-                foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f.Modal && f.Visible).Except(answered).ToList())
-                {
-                    answered.Add(f);
-                    texts.Add(f is FrmMessage ? f.Controls.Find("LblMsg", true)[0].Text : f.GetType().Name);
-                    f.DialogResult = answer;
-                }
-            };
-            timer.Start();
-            try
+            using (Modals modals = new Modals { Answer = answer })
             {
                 action();
-                Stopwatch sw = Stopwatch.StartNew();
-                while (done != null && !done(texts) && sw.Elapsed.TotalSeconds < 60)
-                {
-                    Application.DoEvents();
-                    Thread.Sleep(20);
-                }
+                if (done != null) FormTest.Pump(() => done(modals.Texts), 60);
+                return modals.Texts;
             }
-            finally
-            {
-                timer.Dispose();
-            }
-            return texts;
         }
     }
 }

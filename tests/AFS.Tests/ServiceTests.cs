@@ -54,14 +54,14 @@ namespace AFS.Tests
         }
 
         /// <summary>
-        /// Runs the message loop until done holds or 20 s pass.
+        /// Runs the message loop until done holds or the seconds pass.
         /// </summary>
-        public static bool Pump(Func<bool> done)
+        public static bool Pump(Func<bool> done, int seconds = 20)
         {
             Stopwatch watch = Stopwatch.StartNew();
             while (!done())
             {
-                if (watch.Elapsed.TotalSeconds > 20) return false;
+                if (watch.Elapsed.TotalSeconds > seconds) return false;
                 Application.DoEvents();
                 Thread.Sleep(5);
             }
@@ -76,7 +76,8 @@ namespace AFS.Tests
 
     /// <summary>
     /// Answers the modal dialogs that open while it lives: each FrmMessage gets Answer and its
-    /// text is kept; any other dialog is handed to Other, then closed.
+    /// text is kept; any other dialog is handed to Other, or else its type name is kept, then it
+    /// is closed.
     /// </summary>
     internal sealed class Modals : IDisposable
     {
@@ -95,6 +96,7 @@ namespace AFS.Tests
                 {
                     if (f is FrmMessage) Texts.Add(FormTest.Get<Label>(f, "LblMsg").Text);
                     else if (Other != null) Other(f);
+                    else Texts.Add(f.GetType().Name);
                     f.DialogResult = f is FrmMessage ? Answer : DialogResult.Cancel;
                 }
             };
