@@ -7,7 +7,7 @@ namespace Vellalio.AFS
 {
     /// <summary>
     /// Moves the values of an old box to a new box. The values come from the old box, or else
-    /// from the last inspection or the product's defaults. UcValues writes them to the new box and
+    /// from the last inspection or the product's defaults. ucCBLValues writes them to the new box and
     /// records both value sets as NewCBL history.
     /// </summary>
     public partial class FrmSparepart : Form
@@ -32,11 +32,6 @@ namespace Vellalio.AFS
             logger.Debug("Sparepart form constructor instantiated");
         }
         #endregion
-
-        public UcCBLValuesNew UcValues
-        {
-            get { return ucCBLValues; }
-        }
 
         #region Private Methods
         private void ucIdInput1_ValidatedChanged(object sender, EventArgs e)

@@ -87,7 +87,7 @@ namespace AFS.Tests
             Assert.False(PeriodicInspection.DoesPIExist());
             TestEnv.Exec("INSERT INTO AFS_history (history_id, history_type, item_number, item_serial, log_date, log_user, update_required, " +
                 string.Join(",", Registers.Select(r => "data_" + r)) + ") VALUES (5, 2, 'P1', '1001', '2020-01-02 03:04:05', 3, 0, " +
-                string.Join(",", Registers.Select((r, i) => 100 + i)) + ")");
+                string.Join(",", Registers.Select(r => "@" + r)) + ")", Registers.SelectMany((r, i) => new object[] { "@" + r, 100 + i }).ToArray());
             TestEnv.Exec("INSERT INTO AFS_elt_list (elt_list_id, elt_item_number, item_number, item_description, item_serial_required, active) " +
                 "VALUES (1, 'E2', 'P1', 'Brake', 1, 1), (2, 'E1', 'P1', 'Belt', 0, 1)");
             TestEnv.Exec("INSERT INTO AFS_history_elt VALUES (1, 5, 1, 'S-9', 1), (2, 5, 2, NULL, 1)");

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Diagnostics;
 using System.Linq;
+using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
 using Vellalio.AFS;
@@ -66,6 +67,23 @@ namespace AFS.Tests
                 Thread.Sleep(5);
             }
             return true;
+        }
+
+        /// <summary>
+        /// A private field of FrmMain, such as one of its controls or components.
+        /// </summary>
+        public static T Field<T>(FrmMain form, string name)
+        {
+            return (T)typeof(FrmMain).GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
+        }
+
+        /// <summary>
+        /// The names of FrmMain's enabled buttons, in their order.
+        /// </summary>
+        public static string Enabled(FrmMain form)
+        {
+            string[] buttons = { "BtnSync", "BtnUpdate", "BtnService", "BtnSparepart", "BtnSettings", "BtnAbout" };
+            return string.Join(",", buttons.Where(b => Field<Button>(form, b).Enabled));
         }
 
         public static string Shown(UcCBLValuesNew values, string name)
@@ -222,7 +240,7 @@ namespace AFS.Tests
                 Assert.Equal(0, after["TAAxTR"]);
                 Assert.Equal(box["ELTCNT"] + 1, after["ELTCNT"]);
                 object historyId = TestEnv.Scalar("SELECT history_id FROM AFS_history WHERE history_type = 2");
-                Assert.Equal(2L, Convert.ToInt64(TestEnv.Scalar("SELECT COUNT(*) FROM AFS_history_elt WHERE elt_replaced = 1 AND history_id = " + historyId)));
+                Assert.Equal(2L, Convert.ToInt64(TestEnv.Scalar("SELECT COUNT(*) FROM AFS_history_elt WHERE elt_replaced = 1 AND history_id = @id", "@id", historyId)));
                 Assert.Equal("SN-42", TestEnv.Scalar("SELECT elt_serial_number FROM AFS_history_elt WHERE elt_list_id = 1"));
             }
         }

@@ -51,7 +51,7 @@ namespace AFS.Tests
                 Assert.Equal(Resources.MsgSnBoxProductDifference, dialogs.Texts[0]);
 
                 TestBox.Write(FormTest.Port, fresh);
-                FormTest.Get<ComboBox>(form.UcValues, "CboSINTT").SelectedItem = "9";
+                FormTest.Get<ComboBox>(FormTest.Get<UcCBLValuesNew>(form, "ucCBLValues"), "CboSINTT").SelectedItem = "9";
                 transfer.PerformClick();
                 Assert.True(FormTest.Pump(() => dialogs.Texts.Count == 3));
                 Assert.Equal(new[] { Resources.MsgReconnectQuestion, Resources.MsgTransferOk }, dialogs.Texts.Skip(1));
@@ -62,7 +62,7 @@ namespace AFS.Tests
                 Assert.Equal(9, now["SINTT"]);
                 // Both rows hold the old box's values: one under the old box's id, one under the new.
                 Assert.Equal(2L, NewCblRows());
-                Assert.Equal("1000,2000", string.Join(",", new[] { "MIN", "MAX" }.Select(f => TestEnv.Scalar("SELECT " + f + "(data_IDNR) FROM AFS_history WHERE data_AAS = " + old["AAS"]))));
+                Assert.Equal("1000,2000", string.Join(",", new[] { "MIN", "MAX" }.Select(f => TestEnv.Scalar("SELECT " + f + "(data_IDNR) FROM AFS_history WHERE data_AAS = @aas", "@aas", old["AAS"]))));
                 Assert.Equal(9L, Convert.ToInt64(TestEnv.Scalar("SELECT data_SINTT FROM AFS_history WHERE data_IDNR = 2000 AND item_number = 'P1' AND item_serial = '1500'")));
             }
         }
@@ -77,7 +77,7 @@ namespace AFS.Tests
             {
                 Button transfer = FormTest.Get<Button>(form, "BtnTransfer");
                 Assert.True(FormTest.Pump(() => transfer.Enabled));
-                FormTest.Get<ComboBox>(form.UcValues, "CboSINTT").SelectedItem = "9";
+                FormTest.Get<ComboBox>(FormTest.Get<UcCBLValuesNew>(form, "ucCBLValues"), "CboSINTT").SelectedItem = "9";
                 transfer.PerformClick();
                 Assert.True(FormTest.Pump(() => dialogs.Texts.Count == 2));
                 Assert.Equal(Resources.MsgCBLIdValidateError, dialogs.Texts[1]);
@@ -101,13 +101,14 @@ namespace AFS.Tests
                 dialogs.Texts.Clear();
                 Dictionary<string, int> defaults = FormTest.Box(3);
                 TestEnv.Exec("INSERT INTO AFS_default_values (item_number, " + string.Join(", ", defaults.Keys.Select(Column)) +
-                    ") VALUES ('P1', " + string.Join(", ", defaults.Values) + ")");
+                    ") VALUES ('P1', " + string.Join(", ", defaults.Keys.Select(k => "@" + k)) + ")",
+                    defaults.SelectMany(d => new object[] { "@" + d.Key, d.Value }).ToArray());
                 using (FrmSparepart form = Open())
                 {
                     Assert.Equal(new[] { Resources.MsgFailedToConnectOldCBL }, dialogs.Texts);
                     Assert.True(FormTest.Get<Button>(form, "BtnTransfer").Enabled);
-                    Assert.Equal(defaults["AAS"].ToString(), FormTest.Shown(form.UcValues, "AAS"));
-                    Assert.Equal("3000", FormTest.Shown(form.UcValues, "IDNR"));
+                    Assert.Equal(defaults["AAS"].ToString(), FormTest.Shown(FormTest.Get<UcCBLValuesNew>(form, "ucCBLValues"), "AAS"));
+                    Assert.Equal("3000", FormTest.Shown(FormTest.Get<UcCBLValuesNew>(form, "ucCBLValues"), "IDNR"));
                 }
             }
         }

@@ -43,11 +43,6 @@ namespace AFS.Tests
             TestEnv.Register(1, 1);
         }
 
-        private static T Field<T>(FrmMain form, string name)
-        {
-            return (T)typeof(FrmMain).GetField(name, Private).GetValue(form);
-        }
-
         private static FrmMain Run(string handler)
         {
             FrmMain form = new FrmMain();
@@ -55,23 +50,17 @@ namespace AFS.Tests
             return form;
         }
 
-        private static string Enabled(FrmMain form)
-        {
-            string[] buttons = { "BtnSync", "BtnUpdate", "BtnService", "BtnSparepart", "BtnSettings", "BtnAbout" };
-            return string.Join(",", buttons.Where(b => Field<Button>(form, b).Enabled));
-        }
-
         [Fact]
         public void NeverSyncedAsksForSyncAndOffersOnlySync()
         {
             using (FrmMain form = Run("FrmMain_Load"))
             {
-                Assert.Equal("error", Field<PictureBox>(form, "PbStatus").Image.Tag);
+                Assert.Equal("error", FormTest.Field<PictureBox>(form, "PbStatus").Image.Tag);
                 Assert.Equal(Resources.StatusTimeSinceLastSync.Replace("[DATE]", "Never") + "\r\n" + Resources.StatusNeedSync,
-                    Field<Label>(form, "LblStatus").Text);
-                Assert.Contains("Never", Field<Label>(form, "LblStatus").Text);
+                    FormTest.Field<Label>(form, "LblStatus").Text);
+                Assert.Contains("Never", FormTest.Field<Label>(form, "LblStatus").Text);
                 // Without a network only About stays.
-                Assert.Equal(CBLApplication.IsConnected() ? "BtnSync,BtnSettings,BtnAbout" : "BtnAbout", Enabled(form));
+                Assert.Equal(CBLApplication.IsConnected() ? "BtnSync,BtnSettings,BtnAbout" : "BtnAbout", FormTest.Enabled(form));
             }
         }
 
@@ -87,13 +76,13 @@ namespace AFS.Tests
             CBLApplication.UpdateSettings(setting);
             using (FrmMain form = Run("FrmMain_Load"))
             {
-                PictureBox status = Field<PictureBox>(form, "PbStatus");
+                PictureBox status = FormTest.Field<PictureBox>(form, "PbStatus");
                 Assert.Equal(icon, status.Image.Tag);
-                string tip = Field<ToolTip>(form, "toolTip1").GetToolTip(status);
+                string tip = FormTest.Field<ToolTip>(form, "toolTip1").GetToolTip(status);
                 Assert.Equal(Resources.DaysSinceLastSync.Replace("[DAYS]", days.ToString()), tip);
                 Assert.Contains(days.ToString(), tip);
                 Assert.Equal(Resources.StatusTimeSinceLastSync.Replace("[DATE]", CBLApplication.FormatDate(CBLApplication.GetSettings().SyncDate)),
-                    Field<Label>(form, "LblStatus").Text);
+                    FormTest.Field<Label>(form, "LblStatus").Text);
             }
         }
 
@@ -105,10 +94,10 @@ namespace AFS.Tests
             {
                 using (FrmMain form = Run(handler))
                 {
-                    Assert.Equal("error", Field<PictureBox>(form, "PbStatus").Image.Tag);
-                    Assert.Equal(Resources.MsgDBError, Field<Label>(form, "LblStatus").Text);
-                    Assert.Equal("BtnAbout", Enabled(form));
-                    if (handler == "t_Tick") Assert.False(Field<Timer>(form, "timer1").Enabled);
+                    Assert.Equal("error", FormTest.Field<PictureBox>(form, "PbStatus").Image.Tag);
+                    Assert.Equal(Resources.MsgDBError, FormTest.Field<Label>(form, "LblStatus").Text);
+                    Assert.Equal("BtnAbout", FormTest.Enabled(form));
+                    if (handler == "t_Tick") Assert.False(FormTest.Field<Timer>(form, "timer1").Enabled);
                 }
             }
         }

@@ -22,17 +22,6 @@ namespace AFS.Tests
         private const BindingFlags Private = BindingFlags.NonPublic | BindingFlags.Instance;
         private static readonly Version Client = Assembly.GetEntryAssembly().GetName().Version;
 
-        private static T Field<T>(FrmMain form, string name)
-        {
-            return (T)typeof(FrmMain).GetField(name, Private).GetValue(form);
-        }
-
-        private static string Enabled(FrmMain form)
-        {
-            string[] buttons = { "BtnSync", "BtnUpdate", "BtnService", "BtnSparepart", "BtnSettings", "BtnAbout" };
-            return string.Join(",", buttons.Where(b => Field<Button>(form, b).Enabled));
-        }
-
         private static int Int(string sql)
         {
             return Convert.ToInt32(TestEnv.Scalar(sql));
@@ -47,7 +36,7 @@ namespace AFS.Tests
         {
             TestEnv.NewDataDirectory();
             TestEnv.Register(7, 1);
-            TestEnv.Exec("UPDATE AFS_update SET version = '" + Client.Major + "." + Client.Minor + "'");
+            TestEnv.Exec("UPDATE AFS_update SET version = @version", "@version", Client.Major + "." + Client.Minor);
             TestEnv.Exec("INSERT INTO AFS_history (history_id, history_type, item_number, item_serial, data_TAAxT, log_date, log_user, update_required) " +
                          "VALUES (5, 1, 'CBL-20', '1001', 30, '2024-05-06 07:08:09', 7, 1)");
             TestEnv.Exec("INSERT INTO AFS_history_elt (history_elt_id, history_id, elt_list_id, elt_serial_number, elt_replaced) VALUES (3, 5, 1, '123456', 1)");
@@ -66,7 +55,7 @@ namespace AFS.Tests
         {
             typeof(CBLApplication).GetField("SaveCompleted", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
             typeof(CBLApplication).GetField("RetrieveCompleted", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
-            Field<BackgroundWorker>(form, "bgwSync").ProgressChanged += (s, e) => progress.Add(e.ProgressPercentage);
+            FormTest.Field<BackgroundWorker>(form, "bgwSync").ProgressChanged += (s, e) => progress.Add(e.ProgressPercentage);
             return Dialogs.Answer(() =>
             {
                 form.Show();
@@ -92,7 +81,7 @@ namespace AFS.Tests
                 Assert.Equal(1, Int("SELECT COUNT(*) FROM AFS_history_elt WHERE history_id = 5"));
                 Assert.Equal("Tess Technician", CBLApplication.RetrieveAndDeserialize().Name);
                 Assert.InRange(CBLApplication.GetSettings().SyncDate, DateTime.Now.AddMinutes(-1), DateTime.Now);
-                Assert.Equal("BtnSync,BtnService,BtnSparepart,BtnSettings,BtnAbout", Enabled(form));
+                Assert.Equal("BtnSync,BtnService,BtnSparepart,BtnSettings,BtnAbout", FormTest.Enabled(form));
             }
         }
 
@@ -106,7 +95,7 @@ namespace AFS.Tests
                 Assert.Equal(new[] { Resources.MsgSyncNotOk }, Sync(form, new List<int>()));
                 Assert.Equal(1, Int("SELECT update_required FROM AFS_history WHERE history_id = 5"));
                 Assert.Equal(DateTime.MinValue, CBLApplication.GetSettings().SyncDate);
-                Assert.Equal("BtnSync,BtnSettings,BtnAbout", Enabled(form));
+                Assert.Equal("BtnSync,BtnSettings,BtnAbout", FormTest.Enabled(form));
             }
         }
 
@@ -117,9 +106,9 @@ namespace AFS.Tests
             TestEnv.Register(7, 1);
             using (FrmMain form = new FrmMain())
             {
-                Label label = Field<Label>(form, "LblConnection");
-                Button sync = Field<Button>(form, "BtnSync");
-                Button update = Field<Button>(form, "BtnUpdate");
+                Label label = FormTest.Field<Label>(form, "LblConnection");
+                Button sync = FormTest.Field<Button>(form, "BtnSync");
+                Button update = FormTest.Field<Button>(form, "BtnUpdate");
                 string designerText = label.Text;
                 bool connected = CBLApplication.IsConnected();
                 sync.Enabled = false;
@@ -155,7 +144,7 @@ namespace AFS.Tests
                 Assert.False(CBLApplication.NeedToUpdate());
                 Assert.Equal(new[] { Resources.MsgSyncOk }, Sync(form, new List<int>()));
                 Assert.True(CBLApplication.NeedToUpdate());
-                Assert.Equal("BtnUpdate,BtnAbout", Enabled(form));
+                Assert.Equal("BtnUpdate,BtnAbout", FormTest.Enabled(form));
                 try
                 {
                     Environment.CurrentDirectory = cwd;
@@ -179,7 +168,7 @@ namespace AFS.Tests
             {
                 Assert.Equal(new[] { Resources.MsgSyncOk }, Sync(form, new List<int>()));
                 Assert.True(CBLApplication.IsSuspended());
-                Assert.Equal("BtnSync,BtnAbout", Enabled(form));
+                Assert.Equal("BtnSync,BtnAbout", FormTest.Enabled(form));
                 Assert.Equal(1, Int("SELECT update_required FROM AFS_history WHERE history_id = 5"));
                 Assert.Null(service.Data().Tables["AFS_history"].Rows.Find(5));
             }

@@ -54,23 +54,29 @@ namespace AFS.Tests
             CBLApplication.SerializeAndSave(new CBLUser { Id = technicianId, Active = active });
         }
 
-        public static object Scalar(string sql)
+        /// <summary>
+        /// Runs sql with its values as parameters, given as name/value pairs.
+        /// </summary>
+        public static object Scalar(string sql, params object[] parameters)
         {
-            return Run(sql, cmd => cmd.ExecuteScalar());
+            return Run(sql, parameters, cmd => cmd.ExecuteScalar());
         }
 
-        public static int Exec(string sql)
+        public static int Exec(string sql, params object[] parameters)
         {
-            return Run(sql, cmd => cmd.ExecuteNonQuery());
+            return Run(sql, parameters, cmd => cmd.ExecuteNonQuery());
         }
 
-        private static T Run<T>(string sql, Func<SqlCeCommand, T> run)
+        private static T Run<T>(string sql, object[] parameters, Func<SqlCeCommand, T> run)
         {
             SqlCeConnection conn = new SqlCeConnection(Connection.ConnectionString);
             conn.Open();
             try
             {
-                return run(new SqlCeCommand(sql, conn));
+                SqlCeCommand cmd = new SqlCeCommand(sql, conn);
+                for (int i = 0; i < parameters.Length; i += 2)
+                    cmd.Parameters.AddWithValue((string)parameters[i], parameters[i + 1]);
+                return run(cmd);
             }
             finally
             {
