@@ -31,6 +31,11 @@ namespace AFS.Tests
             return form;
         }
 
+        private static UcCBLValuesNew Values(FrmSparepart form)
+        {
+            return FormTest.Get<UcCBLValuesNew>(form, "ucCBLValues");
+        }
+
         private static long NewCblRows()
         {
             return Convert.ToInt64(TestEnv.Scalar("SELECT COUNT(*) FROM AFS_history WHERE history_type = 3"));
@@ -51,7 +56,7 @@ namespace AFS.Tests
                 Assert.Equal(Resources.MsgSnBoxProductDifference, dialogs.Texts[0]);
 
                 TestBox.Write(FormTest.Port, fresh);
-                FormTest.Get<ComboBox>(FormTest.Get<UcCBLValuesNew>(form, "ucCBLValues"), "CboSINTT").SelectedItem = "9";
+                FormTest.Get<ComboBox>(Values(form), "CboSINTT").SelectedItem = "9";
                 transfer.PerformClick();
                 Assert.True(FormTest.Pump(() => dialogs.Texts.Count == 3));
                 Assert.Equal(new[] { Resources.MsgReconnectQuestion, Resources.MsgTransferOk }, dialogs.Texts.Skip(1));
@@ -77,7 +82,7 @@ namespace AFS.Tests
             {
                 Button transfer = FormTest.Get<Button>(form, "BtnTransfer");
                 Assert.True(FormTest.Pump(() => transfer.Enabled));
-                FormTest.Get<ComboBox>(FormTest.Get<UcCBLValuesNew>(form, "ucCBLValues"), "CboSINTT").SelectedItem = "9";
+                FormTest.Get<ComboBox>(Values(form), "CboSINTT").SelectedItem = "9";
                 transfer.PerformClick();
                 Assert.True(FormTest.Pump(() => dialogs.Texts.Count == 2));
                 Assert.Equal(Resources.MsgCBLIdValidateError, dialogs.Texts[1]);
@@ -107,8 +112,8 @@ namespace AFS.Tests
                 {
                     Assert.Equal(new[] { Resources.MsgFailedToConnectOldCBL }, dialogs.Texts);
                     Assert.True(FormTest.Get<Button>(form, "BtnTransfer").Enabled);
-                    Assert.Equal(defaults["AAS"].ToString(), FormTest.Shown(FormTest.Get<UcCBLValuesNew>(form, "ucCBLValues"), "AAS"));
-                    Assert.Equal("3000", FormTest.Shown(FormTest.Get<UcCBLValuesNew>(form, "ucCBLValues"), "IDNR"));
+                    Assert.Equal(defaults["AAS"].ToString(), FormTest.Shown(Values(form), "AAS"));
+                    Assert.Equal("3000", FormTest.Shown(Values(form), "IDNR"));
                 }
             }
         }
