@@ -59,8 +59,8 @@ public class PostInstall : System.Configuration.Install.Installer
 			FileSecurity fileAcl = dbInfo.GetAccessControl();
 
 			FileSystemAccessRule rule = new FileSystemAccessRule(
-				new SecurityIdentifier("S-1-1-0"),
-				FileSystemRights.FullControl,
+				new SecurityIdentifier("S-1-5-32-545"),
+				FileSystemRights.Modify,
 				AccessControlType.Allow
 				);
 
