@@ -407,12 +407,12 @@ namespace Vellalio.AFS
             foreach (DataRow row in dt.Rows)
             {
                 item = new ELTListItem();
-                item.Id = row["elt_list_id"] == null ? -1 : Convert.ToInt32(row["elt_list_id"]);
+                item.Id = row["elt_list_id"] is DBNull ? -1 : Convert.ToInt32(row["elt_list_id"]);
                 item.ELTItemNumber = row["elt_item_number"] == null ? "" : Convert.ToString(row["elt_item_number"]);
                 item.ItemNumber = CBLApplication.SeriesNumber;
                 item.Description = row["item_description"] == null ? "" : Convert.ToString(row["item_description"]);
-                item.SerialRequired = row["item_serial_required"] != null && Convert.ToBoolean(row["item_serial_required"]);
-                item.Active = row["active"] != null && Convert.ToBoolean(row["active"]);
+                item.SerialRequired = !(row["item_serial_required"] is DBNull) && Convert.ToBoolean(row["item_serial_required"]);
+                item.Active = !(row["active"] is DBNull) && Convert.ToBoolean(row["active"]);
                 item.PregMatch = row["item_preg_match"] == null ? "" : Convert.ToString(row["item_preg_match"]);
                 item.PregMatchInfo = row["item_preg_match_info"] == null ? "" : Convert.ToString(row["item_preg_match_info"]);
                 // Parts start unticked, so checkbox rows keep Save disabled until the technician

@@ -51,6 +51,13 @@ namespace AFS.Tests
 
             // UpdateSettings must change exactly one row.
             Assert.Throws<Exception>(() => CBLApplication.UpdateSettings(new AFSSettings(2)));
+
+            // A handler given its query later runs it with its parameters; a null port means detect.
+            DbHandler dh = new DbHandler();
+            dh.SetQuery("UPDATE AFS_settings SET port_number = @port", CommandType.Text);
+            dh.AddParameter("@port", DbHandler.INT, DBNull.Value);
+            Assert.Equal(1, dh.Update());
+            Assert.Equal(-1, CBLApplication.GetSettings().PortNumber);
         }
 
         [Fact]
@@ -90,7 +97,7 @@ namespace AFS.Tests
                 string.Join(",", Registers.Select(r => "@" + r)) + ")", Registers.SelectMany((r, i) => new object[] { "@" + r, 100 + i }).ToArray());
             TestEnv.Exec("INSERT INTO AFS_elt_list (elt_list_id, elt_item_number, item_number, item_description, item_serial_required, active) " +
                 "VALUES (1, 'E2', 'P1', 'Brake', 1, 1), (2, 'E1', 'P1', 'Belt', 0, 1)");
-            TestEnv.Exec("INSERT INTO AFS_history_elt VALUES (1, 5, 1, 'S-9', 1), (2, 5, 2, NULL, 1)");
+            TestEnv.Exec("INSERT INTO AFS_history_elt VALUES (1, 5, 1, 'S-9', 1), (2, 5, 2, NULL, NULL)");
 
             PeriodicInspection pi = PeriodicInspection.GetPI();
             Assert.Equal(CBLApplication.HistoryType.ClearELT, pi.Action);
@@ -98,6 +105,7 @@ namespace AFS.Tests
             Assert.Equal(new[] { "E1", "E2" }, pi.ELTListItems.Select(i => i.ELTItemNumber));
             Assert.True(pi.ELTListItems[1].SerialRequired && pi.ELTListItems[1].Replaced);
             Assert.Equal("S-9", pi.ELTListItems[1].Serial);
+            Assert.True(pi.ELTListItems[0].Serial == null && !pi.ELTListItems[0].Replaced);
 
             using (UcCBLValuesNew values = new UcCBLValuesNew())
             {
@@ -125,7 +133,7 @@ namespace AFS.Tests
         {
             TestEnv.NewDataDirectory();
             TestEnv.Exec("INSERT INTO AFS_elt_list (elt_list_id, elt_item_number, item_number, item_description, item_serial_required, active, item_preg_match) " +
-                "VALUES (1, 'E2', 'P1', 'Brake', 1, 1, '^S-\\d+$'), (2, 'E1', 'P1', 'Belt', 0, 1, NULL), (3, 'E0', 'P1', 'Old', 0, 0, NULL), (4, 'E3', 'P2', 'Other', 0, 1, NULL)");
+                "VALUES (1, 'E2', 'P1', 'Brake', 1, 1, '^S-\\d+$'), (2, 'E1', 'P1', 'Belt', NULL, 1, NULL), (3, 'E0', 'P1', 'Old', 0, 0, NULL), (4, 'E3', 'P2', 'Other', 0, 1, NULL)");
             CBLApplication.ProductNumber = "P1";
             using (FrmServiceELT form = new FrmServiceELT(null))
             {
@@ -133,7 +141,7 @@ namespace AFS.Tests
                 ELTListItem[] parts = table.Controls.Cast<Control>().Where(c => c is TextBox || c is CheckBox)
                     .Select(c => (ELTListItem)c.DataBindings[0].DataSource).ToArray();
                 Assert.Equal(new[] { "E1", "E2" }, parts.Select(p => p.ELTItemNumber));
-                Assert.True(parts[1].SerialRequired);
+                Assert.True(parts[1].SerialRequired && !parts[0].SerialRequired);
                 Assert.Equal(@"^S-\d+$", parts[1].PregMatch);
             }
         }

@@ -197,6 +197,7 @@ namespace AFS.Tests
                 Assert.Equal(29, printed.Count);
                 Assert.Equal(box["ASERV"].ToString(), printed["ASERV"]);
                 Assert.Equal("1000", printed["IDNR"]);
+                Assert.Equal(FormTest.Shown(form.UcValues, "IMED"), printed["IMED"]);
             }
         }
 

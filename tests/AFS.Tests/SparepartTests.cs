@@ -89,6 +89,19 @@ namespace AFS.Tests
                 Assert.Equal(old, TestBox.Read(FormTest.Port).Where(r => old.ContainsKey(r.Key)).ToDictionary(r => r.Key, r => r.Value));
                 Assert.Equal(0L, NewCblRows());
                 Assert.True(transfer.Enabled);
+
+                // Another old box is read, with a SINTT the list lacks, and the first box goes in as the new one.
+                Dictionary<string, int> other = FormTest.Box(2);
+                other["SINTT"] = 24;
+                TestBox.Write(FormTest.Port, other);
+                FormTest.Get<Button>(form, "BtnReadValues").PerformClick();
+                Assert.True(FormTest.Pump(() => transfer.Enabled));
+                TestBox.Write(FormTest.Port, old);
+                transfer.PerformClick();
+                Assert.True(FormTest.Pump(() => dialogs.Texts.Count == 4));
+                Assert.Equal(Resources.MsgTransferOk, dialogs.Texts[3]);
+                Assert.Equal(24, TestBox.Read(FormTest.Port)["SINTT"]);
+                Assert.Equal("1000,2000", TestEnv.Scalar("SELECT group_concat(data_IDNR) FROM (SELECT data_IDNR FROM AFS_history WHERE data_AAS = @aas AND data_SINTT = 24 ORDER BY data_IDNR)", "@aas", other["AAS"]));
             }
         }
 

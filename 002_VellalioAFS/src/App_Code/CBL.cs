@@ -534,7 +534,7 @@ public CBLParameter GetIMED(bool openConnection)
     {
         if (App_Code.CBLApplication.FakeCBLConnection)
         {
-            return GetCBLDiagParameter(CBLParameter.VType.intValue, IMEDFormatFactor, IMEDName, IMEDDesc, IMEDUnit, GetRandomNumber());
+            return GetCBLDiagParameter(CBLParameter.VType.decimalValue, IMEDFormatFactor, IMEDName, IMEDDesc, IMEDUnit, GetRandomNumber());
         }
 
         return GetCBLDiagParameter(CBLParameter.VType.decimalValue, IMEDFormatFactor, IMEDName, IMEDDesc, IMEDUnit, irMonApi.GetIMED());                
@@ -548,7 +548,7 @@ public static CBLParameter GetManualIMED(int value)
 {
     try
     {
-        return GetCBLDiagParameter(CBLParameter.VType.intValue, IMEDFormatFactor, IMEDName, IMEDDesc, IMEDUnit, value);
+        return GetCBLDiagParameter(CBLParameter.VType.decimalValue, IMEDFormatFactor, IMEDName, IMEDDesc, IMEDUnit, value);
     }
     catch (Exception ex)
     {

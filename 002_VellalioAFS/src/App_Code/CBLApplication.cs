@@ -367,7 +367,7 @@ namespace Vellalio.AFS.App_Code
             if (dtSettings != null && dtSettings.Rows.Count > 0)
             {
                 setting = new AFSSettings(Convert.ToInt32(dtSettings.Rows[0]["settings_id"]));
-                setting.PortNumber = dtSettings.Rows[0]["port_number"] == null ? -1 : Convert.ToInt32(dtSettings.Rows[0]["port_number"]);
+                setting.PortNumber = dtSettings.Rows[0]["port_number"] is System.DBNull ? -1 : Convert.ToInt32(dtSettings.Rows[0]["port_number"]);
                 setting.SyncDate = dtSettings.Rows[0]["sync_date"] == null ? DateTime.MinValue : Convert.ToDateTime(dtSettings.Rows[0]["sync_date"]);
                 setting.ApplicationStatus = dtSettings.Rows[0]["app_status"] is System.DBNull ? -1 : Convert.ToInt32(dtSettings.Rows[0]["app_status"]);
                 setting.Status = (AFSSettings.AppStatus)setting.ApplicationStatus; 

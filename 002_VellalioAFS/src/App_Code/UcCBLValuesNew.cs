@@ -210,9 +210,12 @@ namespace Vellalio.AFS.App_Code
             catch (Exception ex)
             {
                 string msg = ex.Message;
+                if (handler != null)
+                    handler.Close();
+                HideProgress(Resources.StatusError);
             }
 
-            return true;
+            return false;
         }
 
         public CBLParameter GetParameter(string parameterName)
@@ -445,7 +448,7 @@ namespace Vellalio.AFS.App_Code
                 }
                 else
                 {
-                    SINTT = CboSINTT.SelectedItem.ToString();
+                    SINTT = CboSINTT.Text;
                 }
             }
         }
@@ -905,7 +908,7 @@ namespace Vellalio.AFS.App_Code
 
                     if (parameter.Name.Equals("SINTT") && Editable)
                     {
-                        CboSINTT.SelectedItem = parameter.FormattedValue;
+                        CboSINTT.Text = parameter.FormattedValue;
                     }
                 }
             }
@@ -998,6 +1001,7 @@ namespace Vellalio.AFS.App_Code
 
         private List<CBLParameter> CopyCBLParameters()
         {
+            CBLParametersOld.Clear();
             foreach (CBLParameter param in CBLParameters)
             {
                 CBLParametersOld.Add((CBLParameter)param.Clone());

@@ -1,4 +1,5 @@
 using System;
+using System.Runtime.Remoting.Messaging;
 
 using Vellalio.AFS.Properties;
 
@@ -137,8 +138,9 @@ namespace Vellalio.AFS.App_Code {
         {
             try
             {
-                // Call EndInvoke to retrieve the results.
-                CBLParameter par = mRetrieveDeleg.EndInvoke(ar);
+                // Call EndInvoke on the delegate that started this call; a later call may have
+                // replaced mRetrieveDeleg meanwhile.
+                CBLParameter par = ((RetrieveDelegate)((AsyncResult)ar).AsyncDelegate).EndInvoke(ar);
                 CBLEventArgs e = new CBLEventArgs();
                 e.parameter = par;
                 // The cast to int holds because the state passed to BeginInvoke is always an int.
@@ -175,8 +177,8 @@ namespace Vellalio.AFS.App_Code {
         {
             try
             {
-                // Call EndInvoke to retrieve the results.
-                CBLParameter par = this.mSaveDeleg.EndInvoke(ar);
+                // Call EndInvoke on the delegate that started this call, as in GetValueCallback.
+                CBLParameter par = ((SaveDelegate)((AsyncResult)ar).AsyncDelegate).EndInvoke(ar);
                 CBLEventArgs e = new CBLEventArgs();
                 e.parameter = par;
                 e.m_MyArgsData = string.Format("AsyncState is {0}, result is {1}", (int)ar.AsyncState, par.Name);

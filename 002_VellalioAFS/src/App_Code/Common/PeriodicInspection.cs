@@ -177,19 +177,17 @@ namespace Vellalio.AFS.App_Code.Common
             foreach (DataRow row in table.Rows)
             {
                 ELTListItem item = new ELTListItem();
-                // A null database value arrives as DBNull, not null, so these checks do not catch
-                // it; Convert.ToInt32 and Convert.ToBoolean throw on DBNull, while
-                // Convert.ToString returns an empty string.
-                item.Id = row["elt_list_id"] == null ? -1 : Convert.ToInt32(row["elt_list_id"]);
-                item.ELTItemNumber = row["elt_item_number"] == null ? "" : Convert.ToString(row["elt_item_number"]);
+                // A null database value arrives as DBNull, so the checks test for DBNull.
+                item.Id = row["elt_list_id"] is DBNull ? -1 : Convert.ToInt32(row["elt_list_id"]);
+                item.ELTItemNumber = row["elt_item_number"] is DBNull ? "" : Convert.ToString(row["elt_item_number"]);
                 // ItemNumber takes the selected serial number, not a value from the row.
                 item.ItemNumber = CBLApplication.SeriesNumber;
                 
-                item.Description = row["item_description"] == null ? "" : Convert.ToString(row["item_description"]);
+                item.Description = row["item_description"] is DBNull ? "" : Convert.ToString(row["item_description"]);
 
-                item.SerialRequired = (row["item_serial_required"] != null) && Convert.ToBoolean(row["item_serial_required"]);
-                item.Serial = row["elt_serial_number"] == null ? null : Convert.ToString(row["elt_serial_number"]);
-                item.Replaced = (row["elt_replaced"] != null) && Convert.ToBoolean(row["elt_replaced"]);
+                item.SerialRequired = !(row["item_serial_required"] is DBNull) && Convert.ToBoolean(row["item_serial_required"]);
+                item.Serial = row["elt_serial_number"] is DBNull ? null : Convert.ToString(row["elt_serial_number"]);
+                item.Replaced = !(row["elt_replaced"] is DBNull) && Convert.ToBoolean(row["elt_replaced"]);
 
                 items.Add(item);
             }

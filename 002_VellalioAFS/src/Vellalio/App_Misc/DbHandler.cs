@@ -295,9 +295,12 @@ namespace Vellalio.App_Misc
 		/// </summary>
 		public void SetQuery(string query, CommandType cmdType)
 		{
-            // Only Cmd is replaced. The adapter keeps the command it was created with.
+            // In adapter mode the adapter takes the new command too, so that the parameter
+            // methods reach the command that runs.
             Cmd = new SqlCeCommand(query, Conn.GetConnection());
 			Cmd.CommandType = cmdType;
+			if (!bUseReader)
+				Adapter.SelectCommand = Cmd;
 		}
 
 		/// <summary>
