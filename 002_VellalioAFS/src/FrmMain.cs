@@ -88,9 +88,10 @@ namespace Vellalio.AFS {
 				#endregion
 			}
 			catch (Exception ex) {
-				// Any exception also stops the timer, ending the per-second checks.
+				// Any exception also stops the timer, ending the per-second checks; it is logged.
 				timer1.Stop();
 				string err = ex.Message;
+				logger.Error("t_Tick, status checks stopped, " + CBLApplication.GetAppInfo(), ex);
 			}
 		}
 		#region Sync related
@@ -129,6 +130,10 @@ namespace Vellalio.AFS {
 			}
 			catch (Exception ex) {
 				throw ex;
+			}
+			finally {
+				CBLApplication.SaveCompleted -= CBLApplication_SaveCompleted;
+				CBLApplication.RetrieveCompleted -= CBLApplication_RetrieveCompleted;
 			}
 		}
 
@@ -464,6 +469,8 @@ namespace Vellalio.AFS {
 			}
 			catch (Exception ex) {
 				string err = ex.Message;
+				logger.Error("BtnSettings_Click, " + CBLApplication.GetAppInfo(), ex);
+				FrmMessage.Show(this, ex.Message, Properties.Resources.CaptionMessage, MessageBoxButtons.OK, MessageBoxIcon.Hand, MessageBoxDefaultButton.Button1, true, 20);
 			}
 		}
 
@@ -475,6 +482,8 @@ namespace Vellalio.AFS {
 			}
 			catch (Exception ex) {
 				string err = ex.Message;
+				logger.Error("BtnAbout_Click, " + CBLApplication.GetAppInfo(), ex);
+				FrmMessage.Show(this, ex.Message, Properties.Resources.CaptionMessage, MessageBoxButtons.OK, MessageBoxIcon.Hand, MessageBoxDefaultButton.Button1, true, 20);
 			}
 		}
 	}

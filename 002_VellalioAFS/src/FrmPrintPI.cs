@@ -266,6 +266,7 @@ namespace Vellalio.AFS
             Bitmap bitmap = new Bitmap(panel1.Width, panel1.Height);
             panel1.DrawToBitmap(bitmap, new Rectangle(0, 0, bitmap.Width, bitmap.Height));
             e.Graphics.DrawImage(bitmap, Point.Empty);
+            bitmap.Dispose();
         }
 
         private string FormatAction(CBLApplication.HistoryType historyType)

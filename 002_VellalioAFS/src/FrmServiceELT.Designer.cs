@@ -153,7 +153,7 @@ namespace Vellalio.AFS
             this.TblEltList.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Percent, 17.13918F));
             this.TblEltList.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Percent, 46.90722F));
             this.TblEltList.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Percent, 35.95361F));
-            this.TblEltList.Controls.Add(this.label26, 0, 4);
+            this.TblEltList.Controls.Add(this.label26, 1, 4);
             this.TblEltList.Controls.Add(this.label25, 0, 4);
             this.TblEltList.Controls.Add(this.label24, 0, 3);
             this.TblEltList.Controls.Add(this.label22, 1, 2);

@@ -267,6 +267,8 @@ namespace Vellalio.AFS
             {
                 System.Threading.Thread.Sleep(10);
             }
+            ucValues.RetrieveCompleted -= FrmServiceELT_RetrieveCompleted;
+            ucValues.Error -= ucCBLValues_Error;
 
             if (!result || !saveStatus.RetrieveCompletedOk)
             {
@@ -325,8 +327,8 @@ namespace Vellalio.AFS
         private void BtnClearELT_Click(object sender, EventArgs e)
         {
             logger.Debug("BtnClearELT_Click");
-            DialogResult dr = FrmMessage.Show(this, Properties.Resources.MsgConfirmCancel,
-                    Properties.Resources.CaptionConfirmCancel, MessageBoxButtons.YesNo, MessageBoxIcon.Question, MessageBoxDefaultButton.Button1);
+            DialogResult dr = FrmMessage.Show(this, Properties.Resources.MsgServiceConfirm,
+                    Properties.Resources.CaptionMessage, MessageBoxButtons.YesNo, MessageBoxIcon.Question, MessageBoxDefaultButton.Button1);
             if (dr.Equals(DialogResult.Yes))
             {
                 logger.Debug("BtnClearELT_Click result Yes");
@@ -409,7 +411,7 @@ namespace Vellalio.AFS
                 item = new ELTListItem();
                 item.Id = row["elt_list_id"] is DBNull ? -1 : Convert.ToInt32(row["elt_list_id"]);
                 item.ELTItemNumber = row["elt_item_number"] == null ? "" : Convert.ToString(row["elt_item_number"]);
-                item.ItemNumber = CBLApplication.SeriesNumber;
+                item.ItemNumber = CBLApplication.ProductNumber;
                 item.Description = row["item_description"] == null ? "" : Convert.ToString(row["item_description"]);
                 item.SerialRequired = !(row["item_serial_required"] is DBNull) && Convert.ToBoolean(row["item_serial_required"]);
                 item.Active = !(row["active"] is DBNull) && Convert.ToBoolean(row["active"]);

@@ -233,8 +233,8 @@ namespace Vellalio.AFS.App_Code
         }
 
         /// <summary>
-        /// When openConnection is true, the port is closed again after the read. If the read
-        /// throws, the close is skipped and the port stays open.
+        /// When openConnection is true, the port is closed again after the read, also when the
+        /// read throws.
         /// </summary>
         public string GetSoftwareVersion(bool openConnection)
         {
@@ -243,11 +243,17 @@ namespace Vellalio.AFS.App_Code
                 OpenConnection();
             }
 
-            string version = irMonApi.ComGetSW_version();
-
-            if (openConnection)
+            string version;
+            try
             {
-                CloseConnection();
+                version = irMonApi.ComGetSW_version();
+            }
+            finally
+            {
+                if (openConnection)
+                {
+                    CloseConnection();
+                }
             }
 
             return version;
@@ -264,11 +270,16 @@ namespace Vellalio.AFS.App_Code
                 OpenConnection();
             }
 
-            irMonApi.ComClearService();
-
-            if (openConnection)
+            try
             {
-                CloseConnection();
+                irMonApi.ComClearService();
+            }
+            finally
+            {
+                if (openConnection)
+                {
+                    CloseConnection();
+                }
             }
         }
 
@@ -283,11 +294,16 @@ namespace Vellalio.AFS.App_Code
                 OpenConnection();
             }
 
-            irMonApi.ComEOLReset();
-
-            if (openConnection)
+            try
             {
-                CloseConnection();
+                irMonApi.ComEOLReset();
+            }
+            finally
+            {
+                if (openConnection)
+                {
+                    CloseConnection();
+                }
             }
         }
 
@@ -1340,10 +1356,15 @@ public CBLParameter SaveParameter(CBLParameter param, bool openConnection)
     catch (Exception ex)
     {
         // Any exception thrown before a successful read-back is reported as a mismatch, whatever
-        // its real cause. That includes a failed ComOpen or a throwing Set call. Only exceptions
-        // raised after validation succeeded, such as from CloseConnection, keep their own message.
+        // its real cause. That includes a failed ComOpen or a throwing Set call; a port opened
+        // here is closed first. Only exceptions raised after validation succeeded, such as from
+        // CloseConnection, keep their own message.
         if (!validationSuccess)
         {
+            if (openConnection)
+            {
+                CloseConnection();
+            }
             throw new Exception(string.Format("Could not save parameter: {0} to CBL. Saved value does not match the read value.", param.Name));
         }
 

@@ -57,7 +57,7 @@ namespace Vellalio.AFS.App_Code
             {
                 frmMsg.pictureBox1.Visible = false;
             }
-            return frmMsg.ShowDialog();
+            using (frmMsg) using (frmMsg.pictureBox1.Image) return frmMsg.ShowDialog();
         }
 
 
@@ -120,7 +120,7 @@ namespace Vellalio.AFS.App_Code
                 frmMsg.pictureBox1.Visible = false;
             }
             frmMsg.StartPosition = FormStartPosition.CenterParent;
-            return frmMsg.ShowDialog();
+            using (frmMsg) using (frmMsg.pictureBox1.Image) return frmMsg.ShowDialog(owner);
         }
 
         /// <summary>
@@ -175,7 +175,7 @@ namespace Vellalio.AFS.App_Code
                 frmMsg.pictureBox1.Visible = false;
             }
             frmMsg.StartPosition = FormStartPosition.CenterParent;
-            return frmMsg.ShowDialog();
+            using (frmMsg) using (frmMsg.pictureBox1.Image) return frmMsg.ShowDialog(owner);
         }
 
 

@@ -244,7 +244,7 @@ namespace Vellalio.AFS.App_Code
         private void ClearPanelValues()
         {
             // ucTAAxT
-            if (ucTAAxT.InvokeRequired)
+            if (ucTAAxT.IsHandleCreated)
             {                
                 ucTAAxT.BeginInvoke((MethodInvoker)delegate()
                 {

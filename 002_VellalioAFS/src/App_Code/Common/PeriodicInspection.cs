@@ -180,8 +180,8 @@ namespace Vellalio.AFS.App_Code.Common
                 // A null database value arrives as DBNull, so the checks test for DBNull.
                 item.Id = row["elt_list_id"] is DBNull ? -1 : Convert.ToInt32(row["elt_list_id"]);
                 item.ELTItemNumber = row["elt_item_number"] is DBNull ? "" : Convert.ToString(row["elt_item_number"]);
-                // ItemNumber takes the selected serial number, not a value from the row.
-                item.ItemNumber = CBLApplication.SeriesNumber;
+                // ItemNumber takes the selected product number, the one the history row is for.
+                item.ItemNumber = CBLApplication.ProductNumber;
                 
                 item.Description = row["item_description"] is DBNull ? "" : Convert.ToString(row["item_description"]);
 
