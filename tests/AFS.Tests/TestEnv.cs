@@ -23,12 +23,12 @@ namespace AFS.Tests
             .First(a => a.Key == "RepoRoot").Value;
 
         /// <summary>
-        /// Runs 002_VellalioAFS/install.sh on a new temporary folder and points the program at it.
+        /// Runs VellalioAFS/install.sh on a new temporary folder and points the program at it.
         /// </summary>
         public static string NewDataDirectory()
         {
             string dir = Path.Combine(Path.GetTempPath(), "afs-test-" + Guid.NewGuid().ToString("N"));
-            string script = Path.Combine(RepoRoot, "002_VellalioAFS", "install.sh");
+            string script = Path.Combine(RepoRoot, "VellalioAFS", "install.sh");
             using (Process install = Process.Start(new ProcessStartInfo("bash", "\"" + script + "\" \"" + dir + "\"") { UseShellExecute = false }))
             {
                 install.WaitForExit();
