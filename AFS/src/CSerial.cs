@@ -1,7 +1,7 @@
 using System.Runtime.InteropServices;
 
 /// <summary>
-/// The native serial port object. Module1 reaches its fields by byte offset: +4 the last error
+/// The native serial port object. SerialComm reaches its fields by byte offset: +4 the last error
 /// code, +8 the port handle, +12 the pending event bits, +16 the event mask and +20 a second
 /// handle. Only that layout is declared here, so a CSerial is used through a pointer.
 /// </summary>

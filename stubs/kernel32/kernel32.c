@@ -5,9 +5,9 @@
  * such file CreateFileW fails with ERROR_FILE_NOT_FOUND; a port already open fails with
  * ERROR_ACCESS_DENIED, as COM ports cannot be shared. Handles are small ints, 1 to MAX_PORTS.
  *
- * A request and its reply are frames: STX(0x02) CMD LEN DATA[LEN] CHK. CHK is Module1.ComChecksum
+ * A request and its reply are frames: STX(0x02) CMD LEN DATA[LEN] CHK. CHK is SerialComm.ComChecksum
  * of STX..DATA, the two's complement of their byte sum, so a whole frame sums to 0 mod 256.
- *   'R' DATA=address             reply 'R' DATA=the 32-bit value, big-endian (Module1.Convert100)
+ *   'R' DATA=address             reply 'R' DATA=the 32-bit value, big-endian (SerialComm.Convert100)
  *   'W' DATA=address, value (4)  reply 'W' with no DATA, after the value is stored in the file
  *   'V'                          reply 'V' DATA=the SW text
  *   'S' clear service            reply 'S': PAAxT, PAKT, PADT, PAOLUP (8, 12, 68, 108) = 0, ASERV (24) + 1

@@ -11,7 +11,7 @@ namespace Vellalio.AFS
 		/// <param name="port">COM port number, 1 for COM1</param>
 		public void ComOpen(int port)
 		{
-			ComCheck(Module1.ComOpen(port),"opening COM"+port);
+			ComCheck(SerialComm.ComOpen(port),"opening COM"+port);
 			comPort=port;
 		}
 
@@ -22,7 +22,7 @@ namespace Vellalio.AFS
 		public unsafe string ComGetSW_version()
 		{
 			sbyte* version=stackalloc sbyte[256];
-			ComCheck(Module1.ComGetSW_version(version,256),"reading the software version");
+			ComCheck(SerialComm.ComGetSW_version(version,256),"reading the software version");
 			return new string(version);
 		}
 
@@ -31,7 +31,7 @@ namespace Vellalio.AFS
 		/// </summary>
 		public void ComClearService()
 		{
-			ComCheck(Module1.ComClearService(),"clearing service");
+			ComCheck(SerialComm.ComClearService(),"clearing service");
 		}
 
 		/// <summary>
@@ -39,7 +39,7 @@ namespace Vellalio.AFS
 		/// </summary>
 		public void ComEOLReset()
 		{
-			ComCheck(Module1.ComEOLReset(),"resetting ELT");
+			ComCheck(SerialComm.ComEOLReset(),"resetting ELT");
 		}
 
 		/// <summary>
@@ -48,17 +48,17 @@ namespace Vellalio.AFS
 		private unsafe int GetData(int address, string name)
 		{
 			int value=0;
-			ComCheck(Module1.ComReadData(address,&value),"reading "+name);
+			ComCheck(SerialComm.ComReadData(address,&value),"reading "+name);
 			return value;
 		}
 
 		private void WriteData(int address, int value, string name)
 		{
-			ComCheck(Module1.ComWriteData(address,value),"writing "+name);
+			ComCheck(SerialComm.ComWriteData(address,value),"writing "+name);
 		}
 
 		/// <summary>
-		/// Module1 signals success with 1, as ComClose does. 0 means no reply in time, -1 a reply
+		/// SerialComm signals success with 1, as ComClose does. 0 means no reply in time, -1 a reply
 		/// with a bad checksum, -2 a request the unit refused and -3 a port that could not be opened.
 		/// </summary>
 		private static void ComCheck(int s, string action)

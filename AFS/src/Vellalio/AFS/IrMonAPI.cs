@@ -24,7 +24,7 @@ namespace Vellalio.AFS
 
 		/// <summary>
 		/// Sets comPort to -1 before asking the unit to close, so the port is already marked closed
-		/// even if ComInternalClose throws. The call is not guarded by comPort, so Module1.ComClose
+		/// even if ComInternalClose throws. The call is not guarded by comPort, so SerialComm.ComClose
 		/// runs whatever comPort holds.
 		/// </summary>
 		public void ComClose()
@@ -580,9 +580,9 @@ namespace Vellalio.AFS
 		
 		private void ComInternalClose()
 		{
-			// Module1.ComClose signals success with 1. Any other value raises a plain Exception
+			// SerialComm.ComClose signals success with 1. Any other value raises a plain Exception
 			// with no code attached, so callers cannot tell one failure from another.
-			int s=Module1.ComClose() ;
+			int s=SerialComm.ComClose() ;
 			if(s!=1)
 			{
 				throw new Exception("Error closing connection");

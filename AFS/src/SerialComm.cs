@@ -6,7 +6,7 @@ using System;
 /// is released together with the port. Handles are read and written as 32-bit ints, so this layout
 /// holds only in a 32-bit process.
 /// </summary>
-internal class Module1
+internal class SerialComm
 {
     [global::System.Runtime.InteropServices.DllImport("kernel32.dll", SetLastError = true, CallingConvention = global::System.Runtime.InteropServices.CallingConvention.StdCall)]
     [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
@@ -271,7 +271,7 @@ internal class Module1
     /// </summary>
     internal static unsafe int SerialCancelIo(CSerial* serial)
     {
-        int num = Module1.CancelIo((void*)*(int*)((IntPtr)serial + 8));
+        int num = CancelIo((void*)*(int*)((IntPtr)serial + 8));
         return num;
     }
 
@@ -284,12 +284,12 @@ internal class Module1
         CSerial.EPort eport;
         // 0xC0000000 is GENERIC_READ | GENERIC_WRITE, share mode 0 asks for exclusive access, and
         // 3 is OPEN_EXISTING, so a missing device makes the call fail instead of being created.
-        void* hPort = Module1.CreateFileW(lpszDevice, 3221225472U, 0U, (_SECURITY_ATTRIBUTES*)null, 3U, 0U, null);
+        void* hPort = CreateFileW(lpszDevice, 3221225472U, 0U, (_SECURITY_ATTRIBUTES*)null, 3U, 0U, null);
         if ((IntPtr)hPort == (IntPtr)(-1))
         {
             // Read this straight after CreateFileW, before any other call can overwrite the
             // thread's last error.
-            uint lastError = Module1.GetLastError();
+            uint lastError = GetLastError();
             switch (lastError)
             {
                 // ERROR_FILE_NOT_FOUND means there is no device by that name.
@@ -308,7 +308,7 @@ internal class Module1
             return eport;
         }
         // Closing here releases the exclusive open, so a later real open of the port can succeed.
-        Module1.CloseHandle(hPort);
+        CloseHandle(hPort);
         eport = CSerial.EPort.Available;
         return eport;
     }
@@ -327,10 +327,10 @@ internal class Module1
         {
             if (*(int*)((IntPtr)serial + 20) != 0)
             {
-                Module1.CloseHandle((void*)*(int*)((IntPtr)serial + 20));
+                CloseHandle((void*)*(int*)((IntPtr)serial + 20));
                 *(int*)((IntPtr)serial + 20) = 0;
             }
-            Module1.CloseHandle((void*)*(int*)((IntPtr)serial + 8));
+            CloseHandle((void*)*(int*)((IntPtr)serial + 8));
             *(int*)((IntPtr)serial + 8) = 0;
             num = *(int*)((IntPtr)serial + 4);
         }
@@ -353,9 +353,9 @@ internal class Module1
             *(int*)((IntPtr)serial + 4) = 6;
             num = *(int*)((IntPtr)serial + 4);
         }
-        else if (Module1.SetCommMask((void*)*(int*)((IntPtr)serial + 8), dwMask) == 0)
+        else if (SetCommMask((void*)*(int*)((IntPtr)serial + 8), dwMask) == 0)
         {
-            *(int*)((IntPtr)serial + 4) = (int)Module1.GetLastError();
+            *(int*)((IntPtr)serial + 4) = (int)GetLastError();
             num = *(int*)((IntPtr)serial + 4);
         }
         else
@@ -395,8 +395,8 @@ internal class Module1
         {
             // 12 is PURGE_TXCLEAR | PURGE_RXCLEAR, which empties both driver buffers but does not
             // abort reads or writes still pending.
-            if (Module1.PurgeComm((void*)*(int*)((IntPtr)serial + 8), 12U) == 0)
-                *(int*)((IntPtr)serial + 4) = (int)Module1.GetLastError();
+            if (PurgeComm((void*)*(int*)((IntPtr)serial + 8), 12U) == 0)
+                *(int*)((IntPtr)serial + 4) = (int)GetLastError();
             num = *(int*)((IntPtr)serial + 4);
         }
         return num;
@@ -415,9 +415,9 @@ internal class Module1
         {
             // Holds the line in the break state for 100 ms. The error field stays 0 here, so the
             // return is 0 whenever the port is open.
-            Module1.SetCommBreak((void*)*(int*)((IntPtr)serial + 8));
-            Module1.Sleep(100U);
-            Module1.ClearCommBreak((void*)*(int*)((IntPtr)serial + 8));
+            SetCommBreak((void*)*(int*)((IntPtr)serial + 8));
+            Sleep(100U);
+            ClearCommBreak((void*)*(int*)((IntPtr)serial + 8));
             num = *(int*)((IntPtr)serial + 4);
         }
         return num;
@@ -438,7 +438,7 @@ internal class Module1
     /// The one port that ComOpen opens and ComClose closes. It lives in native memory, zeroed, so
     /// that the helpers reach its fields by offset.
     /// </summary>
-    private static readonly unsafe CSerial* serial = Module1.SerialNew();
+    private static readonly unsafe CSerial* serial = SerialNew();
 
     private static unsafe CSerial* SerialNew()
     {
@@ -456,21 +456,21 @@ internal class Module1
     /// </summary>
     internal static unsafe int ComOpen(int port)
     {
-        Module1.SerialClose(Module1.serial);
+        SerialClose(serial);
         fixed (char* lpszDevice = "\\\\.\\COM" + port)
         {
-            if (Module1.SerialCheckPort(lpszDevice) != CSerial.EPort.Available || Module1.SerialOpen(Module1.serial, lpszDevice, 64U, 64U) != 0 || Module1.SerialSetup(Module1.serial, 9600U) != 0)
+            if (SerialCheckPort(lpszDevice) != CSerial.EPort.Available || SerialOpen(serial, lpszDevice, 64U, 64U) != 0 || SerialSetup(serial, 9600U) != 0)
             {
-                Module1.SerialClose(Module1.serial);
+                SerialClose(serial);
                 return -3;
             }
         }
         byte* reply = stackalloc byte[256];
         int size;
         // 'V' asks for the software version.
-        int num = Module1.ComRequest((byte)86, null, 0, reply, &size);
+        int num = ComRequest((byte)86, null, 0, reply, &size);
         if (num != 1)
-            Module1.SerialClose(Module1.serial);
+            SerialClose(serial);
         return num;
     }
 
@@ -480,7 +480,7 @@ internal class Module1
     /// </summary>
     internal static unsafe int ComClose()
     {
-        return Module1.SerialClose(Module1.serial) == 0 ? 1 : 0;
+        return SerialClose(serial) == 0 ? 1 : 0;
     }
 
     /// <summary>
@@ -493,9 +493,9 @@ internal class Module1
         int size;
         *data = (byte)address;
         // 'R' reads a register; the box answers with its four bytes, most significant first.
-        int num = Module1.ComRequest((byte)82, data, 1, reply, &size);
+        int num = ComRequest((byte)82, data, 1, reply, &size);
         if (num == 1)
-            *value = Module1.Convert100(*reply, reply[1], reply[2], reply[3], 4);
+            *value = Convert100(*reply, reply[1], reply[2], reply[3], 4);
         return num;
     }
 
@@ -514,7 +514,7 @@ internal class Module1
         data[3] = (byte)(value >> 8);
         data[4] = (byte)value;
         // 'W' writes a register.
-        return Module1.ComRequest((byte)87, data, 5, reply, &size);
+        return ComRequest((byte)87, data, 5, reply, &size);
     }
 
     /// <summary>
@@ -525,7 +525,7 @@ internal class Module1
     {
         byte* reply = stackalloc byte[256];
         int size;
-        int num = Module1.ComRequest((byte)86, null, 0, reply, &size);
+        int num = ComRequest((byte)86, null, 0, reply, &size);
         if (num == 1)
         {
             if (size > length - 1)
@@ -545,7 +545,7 @@ internal class Module1
     {
         byte* reply = stackalloc byte[256];
         int size;
-        return Module1.ComRequest((byte)83, null, 0, reply, &size);
+        return ComRequest((byte)83, null, 0, reply, &size);
     }
 
     /// <summary>
@@ -556,7 +556,7 @@ internal class Module1
     {
         byte* reply = stackalloc byte[256];
         int size;
-        return Module1.ComRequest((byte)69, null, 0, reply, &size);
+        return ComRequest((byte)69, null, 0, reply, &size);
     }
 
     /// <summary>
@@ -574,20 +574,20 @@ internal class Module1
         frame[2] = (byte)size;
         for (int i = 0; i < size; i++)
             frame[3 + i] = data[i];
-        frame[3 + size] = Module1.ComChecksum(frame, (sbyte)(3 + size));
+        frame[3 + size] = ComChecksum(frame, (sbyte)(3 + size));
         uint num;
         // Bytes left from an earlier reply would be read as the start of this one.
-        if (Module1.SerialPurge(Module1.serial) != 0 || Module1.SerialWrite(Module1.serial, (void*)frame, (uint)(4 + size), &num) != 0 || num != (uint)(4 + size))
+        if (SerialPurge(serial) != 0 || SerialWrite(serial, (void*)frame, (uint)(4 + size), &num) != 0 || num != (uint)(4 + size))
             return 0;
         // The read timeouts set by SerialSetup make a read return short when the box is silent.
         // The header gives the length of the data that follows, then the checksum.
-        if (Module1.SerialRead(Module1.serial, (void*)frame, 3U, &num) != 0 || num != 3U)
+        if (SerialRead(serial, (void*)frame, 3U, &num) != 0 || num != 3U)
             return 0;
         int length = (int)frame[2];
-        if (Module1.SerialRead(Module1.serial, (void*)(frame + 3), (uint)(length + 1), &num) != 0 || num != (uint)(length + 1))
+        if (SerialRead(serial, (void*)(frame + 3), (uint)(length + 1), &num) != 0 || num != (uint)(length + 1))
             return 0;
         // ComChecksum counts at most 127 bytes, so a longer reply does not check either.
-        if (*frame != (byte)2 || length > 124 || Module1.ComChecksum(frame, (sbyte)(3 + length)) != frame[3 + length])
+        if (*frame != (byte)2 || length > 124 || ComChecksum(frame, (sbyte)(3 + length)) != frame[3 + length])
             return -1;
         // The box answers a request it refuses with NAK (0x15) instead of the command.
         if (frame[1] != command)
@@ -606,15 +606,15 @@ internal class Module1
     internal static unsafe int SerialOpen(CSerial* serial, char* lpszDevice, uint dwInQueue, uint dwOutQueue)
     {
         *(int*)((IntPtr)serial + 4) = 0;
-        void* hFile = Module1.CreateFileW(lpszDevice, 3221225472U, 0U, (_SECURITY_ATTRIBUTES*)null, 3U, 0U, null);
+        void* hFile = CreateFileW(lpszDevice, 3221225472U, 0U, (_SECURITY_ATTRIBUTES*)null, 3U, 0U, null);
         if ((IntPtr)hFile == (IntPtr)(-1))
         {
-            *(int*)((IntPtr)serial + 4) = (int)Module1.GetLastError();
+            *(int*)((IntPtr)serial + 4) = (int)GetLastError();
             return *(int*)((IntPtr)serial + 4);
         }
         *(int*)((IntPtr)serial + 8) = (int)hFile;
-        if (Module1.SetupComm(hFile, dwInQueue, dwOutQueue) == 0)
-            *(int*)((IntPtr)serial + 4) = (int)Module1.GetLastError();
+        if (SetupComm(hFile, dwInQueue, dwOutQueue) == 0)
+            *(int*)((IntPtr)serial + 4) = (int)GetLastError();
         return *(int*)((IntPtr)serial + 4);
     }
 
@@ -627,10 +627,10 @@ internal class Module1
         *(int*)((IntPtr)serial + 4) = 0;
         void* hFile = (void*)*(int*)((IntPtr)serial + 8);
         CSerial.CDCB cdcb;
-        _DCB* dcb = (_DCB*)Module1.SerialInitDcb(&cdcb);
-        if (Module1.GetCommState(hFile, dcb) == 0)
+        _DCB* dcb = (_DCB*)SerialInitDcb(&cdcb);
+        if (GetCommState(hFile, dcb) == 0)
         {
-            *(int*)((IntPtr)serial + 4) = (int)Module1.GetLastError();
+            *(int*)((IntPtr)serial + 4) = (int)GetLastError();
             return *(int*)((IntPtr)serial + 4);
         }
         dcb->BaudRate = dwBaudrate;
@@ -638,9 +638,9 @@ internal class Module1
         // 0 is NOPARITY and, for StopBits, ONESTOPBIT.
         dcb->Parity = (byte)0;
         dcb->StopBits = (byte)0;
-        if (Module1.SetCommState(hFile, dcb) == 0)
+        if (SetCommState(hFile, dcb) == 0)
         {
-            *(int*)((IntPtr)serial + 4) = (int)Module1.GetLastError();
+            *(int*)((IntPtr)serial + 4) = (int)GetLastError();
             return *(int*)((IntPtr)serial + 4);
         }
         _COMMTIMEOUTS timeouts;
@@ -649,8 +649,8 @@ internal class Module1
         timeouts.ReadTotalTimeoutConstant = 500U;
         timeouts.WriteTotalTimeoutMultiplier = 0U;
         timeouts.WriteTotalTimeoutConstant = 500U;
-        if (Module1.SetCommTimeouts(hFile, &timeouts) == 0)
-            *(int*)((IntPtr)serial + 4) = (int)Module1.GetLastError();
+        if (SetCommTimeouts(hFile, &timeouts) == 0)
+            *(int*)((IntPtr)serial + 4) = (int)GetLastError();
         return *(int*)((IntPtr)serial + 4);
     }
 
@@ -661,8 +661,8 @@ internal class Module1
     internal static unsafe int SerialWrite(CSerial* serial, void* pData, uint iLen, uint* pdwWritten)
     {
         *(int*)((IntPtr)serial + 4) = 0;
-        if (Module1.WriteFile((void*)*(int*)((IntPtr)serial + 8), pData, iLen, pdwWritten, (_OVERLAPPED*)null) == 0)
-            *(int*)((IntPtr)serial + 4) = (int)Module1.GetLastError();
+        if (WriteFile((void*)*(int*)((IntPtr)serial + 8), pData, iLen, pdwWritten, (_OVERLAPPED*)null) == 0)
+            *(int*)((IntPtr)serial + 4) = (int)GetLastError();
         return *(int*)((IntPtr)serial + 4);
     }
 
@@ -673,8 +673,8 @@ internal class Module1
     internal static unsafe int SerialRead(CSerial* serial, void* pData, uint iLen, uint* pdwRead)
     {
         *(int*)((IntPtr)serial + 4) = 0;
-        if (Module1.ReadFile((void*)*(int*)((IntPtr)serial + 8), pData, iLen, pdwRead, (_OVERLAPPED*)null) == 0)
-            *(int*)((IntPtr)serial + 4) = (int)Module1.GetLastError();
+        if (ReadFile((void*)*(int*)((IntPtr)serial + 8), pData, iLen, pdwRead, (_OVERLAPPED*)null) == 0)
+            *(int*)((IntPtr)serial + 4) = (int)GetLastError();
         return *(int*)((IntPtr)serial + 4);
     }
 }
