@@ -180,13 +180,13 @@ internal class SerialComm
     /// </summary>
     internal static int Convert100(byte d1, byte d2, byte d3, byte d4, int size)
     {
-        int num = (int)d4;
+        int num = d4;
         if (size > 1)
-            num += (int)d3 * 256;
+            num += d3 * 256;
         if (size > 2)
-            num += (int)d2 * 65536;
+            num += d2 * 65536;
         if (size > 3)
-            num += (int)d1 * 16777216;
+            num += d1 * 16777216;
         return num;
     }
 
@@ -196,17 +196,17 @@ internal class SerialComm
     /// </summary>
     internal static int ConvertBinary(byte d1, byte d2, byte d3, byte d4, int size)
     {
-        int num1 = (int)d4 & 1;
+        int num = d4 & 1;
         // Each step masks one bit and shifts it back down, which leaves 0 or the power of ten for
         // that bit position; bit 1 set adds 10.
-        int num2 = num1 + (((int)d4 & 2) * 10 >> 1);
-        int num3 = num2 + (((int)d4 & 4) * 100 >> 2);
-        int num4 = num3 + (((int)d4 & 8) * 1000 >> 3);
-        int num5 = num4 + (((int)d4 & 16) * 10000 >> 4);
-        int num6 = num5 + (((int)d4 & 32) * 100000 >> 5);
-        int num7 = num6 + (((int)d4 & 64) * 1000000 >> 6);
-        int num8 = num7 + (((int)d4 & 128) * 10000000 >> 7);
-        return num8;
+        num += (d4 & 2) * 10 >> 1;
+        num += (d4 & 4) * 100 >> 2;
+        num += (d4 & 8) * 1000 >> 3;
+        num += (d4 & 16) * 10000 >> 4;
+        num += (d4 & 32) * 100000 >> 5;
+        num += (d4 & 64) * 1000000 >> 6;
+        num += (d4 & 128) * 10000000 >> 7;
+        return num;
     }
 
     /// <summary>
@@ -235,20 +235,18 @@ internal class SerialComm
     /// </summary>
     internal static unsafe byte ComChecksum(byte* buf, sbyte length)
     {
-        byte num1 = 0;
-        int num2 = 0;
-        while (num2 < (int)length)
+        byte sum = 0;
+        int i = 0;
+        while (i < length)
         {
             // The byte cast makes the sum wrap at 256, so 0xF0 + 0x20 leaves 0x10.
-            num1 = (byte)((uint)num1 + (uint)*buf);
-            int num3 = num2 + 1;
-            buf = (byte*)buf + 1;
-            num2 = num3;
+            sum = (byte)(sum + *buf);
+            buf++;
+            i++;
         }
         // XOR with 0xFF and then adding 1 negates the byte; a sum of 0 gives 0x100, which the cast
         // turns back into 0.
-        byte num4 = (byte)(((uint)num1 ^ 255U) + 1U);
-        return num4;
+        return (byte)((sum ^ 255) + 1);
     }
 
     /// <summary>
@@ -257,7 +255,7 @@ internal class SerialComm
     /// </summary>
     internal static unsafe CSerial.CDCB* SerialInitDcb(CSerial.CDCB* dcb)
     {
-        *(int*)dcb = 28;
+        *(int*)dcb = sizeof(_DCB);
         return dcb;
     }
 
@@ -271,8 +269,7 @@ internal class SerialComm
     /// </summary>
     internal static unsafe int SerialCancelIo(CSerial* serial)
     {
-        int num = CancelIo((void*)*(int*)((IntPtr)serial + 8));
-        return num;
+        return CancelIo((void*)*(int*)((IntPtr)serial + 8));
     }
 
     /// <summary>
@@ -281,10 +278,9 @@ internal class SerialComm
     /// </summary>
     internal static unsafe CSerial.EPort SerialCheckPort(char* lpszDevice)
     {
-        CSerial.EPort eport;
         // 0xC0000000 is GENERIC_READ | GENERIC_WRITE, share mode 0 asks for exclusive access, and
         // 3 is OPEN_EXISTING, so a missing device makes the call fail instead of being created.
-        void* hPort = CreateFileW(lpszDevice, 3221225472U, 0U, (_SECURITY_ATTRIBUTES*)null, 3U, 0U, null);
+        void* hPort = CreateFileW(lpszDevice, 3221225472U, 0U, null, 3U, 0U, null);
         if ((IntPtr)hPort == (IntPtr)(-1))
         {
             // Read this straight after CreateFileW, before any other call can overwrite the
@@ -294,23 +290,18 @@ internal class SerialComm
             {
                 // ERROR_FILE_NOT_FOUND means there is no device by that name.
                 case 2:
-                    eport = CSerial.EPort.NotAvailable;
-                    break;
+                    return CSerial.EPort.NotAvailable;
                 // ERROR_ACCESS_DENIED, with exclusive access requested, means another handle
                 // already holds the port.
                 case 5:
-                    eport = CSerial.EPort.InUse;
-                    break;
+                    return CSerial.EPort.InUse;
                 default:
-                    eport = CSerial.EPort.Unknown;
-                    break;
+                    return CSerial.EPort.Unknown;
             }
-            return eport;
         }
         // Closing here releases the exclusive open, so a later real open of the port can succeed.
         CloseHandle(hPort);
-        eport = CSerial.EPort.Available;
-        return eport;
+        return CSerial.EPort.Available;
     }
 
     /// <summary>
@@ -320,10 +311,7 @@ internal class SerialComm
     internal static unsafe int SerialClose(CSerial* serial)
     {
         *(int*)((IntPtr)serial + 4) = 0;
-        int num;
-        if (*(int*)((IntPtr)serial + 8) == 0)
-            num = *(int*)((IntPtr)serial + 4);
-        else
+        if (*(int*)((IntPtr)serial + 8) != 0)
         {
             if (*(int*)((IntPtr)serial + 20) != 0)
             {
@@ -332,9 +320,8 @@ internal class SerialComm
             }
             CloseHandle((void*)*(int*)((IntPtr)serial + 8));
             *(int*)((IntPtr)serial + 8) = 0;
-            num = *(int*)((IntPtr)serial + 4);
         }
-        return num;
+        return *(int*)((IntPtr)serial + 4);
     }
 
     /// <summary>
@@ -345,72 +332,47 @@ internal class SerialComm
     internal static unsafe int SerialSetMask(CSerial* serial, uint dwMask)
     {
         *(int*)((IntPtr)serial + 4) = 0;
-        int num;
         // 6 is ERROR_INVALID_HANDLE, which this and the other helpers use to report that no port
         // is open.
         if (*(int*)((IntPtr)serial + 8) == 0)
-        {
             *(int*)((IntPtr)serial + 4) = 6;
-            num = *(int*)((IntPtr)serial + 4);
-        }
         else if (SetCommMask((void*)*(int*)((IntPtr)serial + 8), dwMask) == 0)
-        {
             *(int*)((IntPtr)serial + 4) = (int)GetLastError();
-            num = *(int*)((IntPtr)serial + 4);
-        }
         else
-        {
             *(int*)((IntPtr)serial + 16) = (int)dwMask;
-            num = *(int*)((IntPtr)serial + 4);
-        }
-        return num;
+        return *(int*)((IntPtr)serial + 4);
     }
 
     internal static unsafe uint SerialGetEventMask(CSerial* serial)
     {
         *(int*)((IntPtr)serial + 4) = 0;
-        uint num;
         // Returns 0 with error 6 when no port is open, so the caller must check the error code to
         // tell this apart from an empty mask.
         if (*(int*)((IntPtr)serial + 8) == 0)
         {
             *(int*)((IntPtr)serial + 4) = 6;
-            num = 0U;
+            return 0U;
         }
-        else
-            num = (uint)*(int*)((IntPtr)serial + 16);
-        return num;
+        return (uint)*(int*)((IntPtr)serial + 16);
     }
 
     internal static unsafe int SerialPurge(CSerial* serial)
     {
         *(int*)((IntPtr)serial + 4) = 0;
-        int num;
         if (*(int*)((IntPtr)serial + 8) == 0)
-        {
             *(int*)((IntPtr)serial + 4) = 6;
-            num = *(int*)((IntPtr)serial + 4);
-        }
-        else
-        {
-            // 12 is PURGE_TXCLEAR | PURGE_RXCLEAR, which empties both driver buffers but does not
-            // abort reads or writes still pending.
-            if (PurgeComm((void*)*(int*)((IntPtr)serial + 8), 12U) == 0)
-                *(int*)((IntPtr)serial + 4) = (int)GetLastError();
-            num = *(int*)((IntPtr)serial + 4);
-        }
-        return num;
+        // 12 is PURGE_TXCLEAR | PURGE_RXCLEAR, which empties both driver buffers but does not
+        // abort reads or writes still pending.
+        else if (PurgeComm((void*)*(int*)((IntPtr)serial + 8), 12U) == 0)
+            *(int*)((IntPtr)serial + 4) = (int)GetLastError();
+        return *(int*)((IntPtr)serial + 4);
     }
 
     internal static unsafe int SerialBreak(CSerial* serial)
     {
         *(int*)((IntPtr)serial + 4) = 0;
-        int num;
         if (*(int*)((IntPtr)serial + 8) == 0)
-        {
             *(int*)((IntPtr)serial + 4) = 6;
-            num = *(int*)((IntPtr)serial + 4);
-        }
         else
         {
             // Holds the line in the break state for 100 ms. The error field stays 0 here, so the
@@ -418,9 +380,8 @@ internal class SerialComm
             SetCommBreak((void*)*(int*)((IntPtr)serial + 8));
             Sleep(100U);
             ClearCommBreak((void*)*(int*)((IntPtr)serial + 8));
-            num = *(int*)((IntPtr)serial + 4);
         }
-        return num;
+        return *(int*)((IntPtr)serial + 4);
     }
 
     /// <summary>
@@ -569,7 +530,7 @@ internal class SerialComm
     internal static unsafe int ComRequest(byte command, byte* data, int size, byte* reply, int* replySize)
     {
         byte* frame = stackalloc byte[260];
-        *frame = (byte)2;
+        *frame = 2;
         frame[1] = command;
         frame[2] = (byte)size;
         for (int i = 0; i < size; i++)
@@ -577,17 +538,17 @@ internal class SerialComm
         frame[3 + size] = ComChecksum(frame, (sbyte)(3 + size));
         uint num;
         // Bytes left from an earlier reply would be read as the start of this one.
-        if (SerialPurge(serial) != 0 || SerialWrite(serial, (void*)frame, (uint)(4 + size), &num) != 0 || num != (uint)(4 + size))
+        if (SerialPurge(serial) != 0 || SerialWrite(serial, frame, (uint)(4 + size), &num) != 0 || num != (uint)(4 + size))
             return 0;
         // The read timeouts set by SerialSetup make a read return short when the box is silent.
         // The header gives the length of the data that follows, then the checksum.
-        if (SerialRead(serial, (void*)frame, 3U, &num) != 0 || num != 3U)
+        if (SerialRead(serial, frame, 3U, &num) != 0 || num != 3U)
             return 0;
-        int length = (int)frame[2];
-        if (SerialRead(serial, (void*)(frame + 3), (uint)(length + 1), &num) != 0 || num != (uint)(length + 1))
+        int length = frame[2];
+        if (SerialRead(serial, frame + 3, (uint)(length + 1), &num) != 0 || num != (uint)(length + 1))
             return 0;
         // ComChecksum counts at most 127 bytes, so a longer reply does not check either.
-        if (*frame != (byte)2 || length > 124 || ComChecksum(frame, (sbyte)(3 + length)) != frame[3 + length])
+        if (*frame != 2 || length > 124 || ComChecksum(frame, (sbyte)(3 + length)) != frame[3 + length])
             return -1;
         // The box answers a request it refuses with NAK (0x15) instead of the command.
         if (frame[1] != command)
@@ -606,7 +567,7 @@ internal class SerialComm
     internal static unsafe int SerialOpen(CSerial* serial, char* lpszDevice, uint dwInQueue, uint dwOutQueue)
     {
         *(int*)((IntPtr)serial + 4) = 0;
-        void* hFile = CreateFileW(lpszDevice, 3221225472U, 0U, (_SECURITY_ATTRIBUTES*)null, 3U, 0U, null);
+        void* hFile = CreateFileW(lpszDevice, 3221225472U, 0U, null, 3U, 0U, null);
         if ((IntPtr)hFile == (IntPtr)(-1))
         {
             *(int*)((IntPtr)serial + 4) = (int)GetLastError();
@@ -661,7 +622,7 @@ internal class SerialComm
     internal static unsafe int SerialWrite(CSerial* serial, void* pData, uint iLen, uint* pdwWritten)
     {
         *(int*)((IntPtr)serial + 4) = 0;
-        if (WriteFile((void*)*(int*)((IntPtr)serial + 8), pData, iLen, pdwWritten, (_OVERLAPPED*)null) == 0)
+        if (WriteFile((void*)*(int*)((IntPtr)serial + 8), pData, iLen, pdwWritten, null) == 0)
             *(int*)((IntPtr)serial + 4) = (int)GetLastError();
         return *(int*)((IntPtr)serial + 4);
     }
@@ -673,7 +634,7 @@ internal class SerialComm
     internal static unsafe int SerialRead(CSerial* serial, void* pData, uint iLen, uint* pdwRead)
     {
         *(int*)((IntPtr)serial + 4) = 0;
-        if (ReadFile((void*)*(int*)((IntPtr)serial + 8), pData, iLen, pdwRead, (_OVERLAPPED*)null) == 0)
+        if (ReadFile((void*)*(int*)((IntPtr)serial + 8), pData, iLen, pdwRead, null) == 0)
             *(int*)((IntPtr)serial + 4) = (int)GetLastError();
         return *(int*)((IntPtr)serial + 4);
     }
