@@ -40,8 +40,7 @@ namespace Vellalio.AFS
 		public int GetTAAxT()
 		{
 			// The unit's raw int is returned unchanged, in seconds, as SetTAAxT takes it.
-			int rtwSet=GetData(TAAxTAddr,TAAxTName);
-			return rtwSet;
+			return GetData(TAAxTAddr,TAAxTName);
 		}
 		/// <summary>
 		/// Sets TAAxT time on SiriusXT. 
@@ -59,8 +58,7 @@ namespace Vellalio.AFS
 		/// <returns>TAAxTR time</returns>
 		public int GetTAAxTR()
 		{
-			int rtwSet=GetData(TAAxTRAddr,TAAxTRName);
-			return rtwSet;
+			return GetData(TAAxTRAddr,TAAxTRName);
 		}
 		/// <summary>
 		/// Sets TAAxTR time on SiriusXT. 
@@ -77,8 +75,7 @@ namespace Vellalio.AFS
 		/// <returns>PAAxT time</returns>
 		public int GetPAAxT()
 		{
-			int rtwSet=GetData(PAAxTAddr,PAAxTName);
-			return rtwSet;
+			return GetData(PAAxTAddr,PAAxTName);
 		}
 		/// <summary>
 		/// Sets PAAxT time on SiriusXT. 
@@ -96,8 +93,7 @@ namespace Vellalio.AFS
 		/// <returns>PAKT time</returns>
 		public int GetPAKT()
 		{
-			int rtwSet=GetData(PAKTAddr,PAKTName);
-			return rtwSet;
+			return GetData(PAKTAddr,PAKTName);
 		}
 		/// <summary>
 		/// Sets PAKT time on SiriusXT. 
@@ -115,8 +111,7 @@ namespace Vellalio.AFS
 		/// <returns>TADT time</returns>
 		public int GetTADT()
 		{
-			int rtwSet=GetData(TADTAddr,TADTName);
-			return rtwSet;
+			return GetData(TADTAddr,TADTName);
 		}
 		/// <summary>
 		/// Sets TADT time on SiriusXT. 
@@ -133,8 +128,7 @@ namespace Vellalio.AFS
 		/// <returns>AAS time</returns>
 		public int GetAAS()
 		{
-			int rtwSet=GetData(AASAddr,AASName);
-			return rtwSet;
+			return GetData(AASAddr,AASName);
 		}
 		/// <summary>
 		/// Sets AAS time on SiriusXT. 
@@ -152,8 +146,7 @@ namespace Vellalio.AFS
 		/// <returns>ASERV time</returns>
 		public int GetASERV()
 		{
-			int rtwSet=GetData(ASERVAddr,ASERVName);
-			return rtwSet;
+			return GetData(ASERVAddr,ASERVName);
 		}
 		/// <summary>
 		/// Sets ASERV time on SiriusXT. 
@@ -170,8 +163,7 @@ namespace Vellalio.AFS
 		/// <returns>IMED time</returns>
 		public int GetIMED()
 		{
-			int rtwSet=GetData(IMEDAddr,IMEDName);
-			return rtwSet;
+			return GetData(IMEDAddr,IMEDName);
 		}
 		/// <summary>
 		/// Sets IMED time on SiriusXT. 
@@ -190,8 +182,7 @@ namespace Vellalio.AFS
 		/// <returns>ALA time</returns>
 		public int GetALA()
 		{
-			int rtwSet=GetData(ALAAddr,ALAName);
-			return rtwSet;
+			return GetData(ALAAddr,ALAName);
 		}
 		/// <summary>
 		/// Sets ALA time on SiriusXT. 
@@ -208,8 +199,7 @@ namespace Vellalio.AFS
 		/// <returns>AALA time</returns>
 		public int GetAALA()
 		{
-			int rtwSet=GetData(AALAAddr,AALAName);
-			return rtwSet;
+			return GetData(AALAAddr,AALAName);
 		}
 		/// <summary>
 		/// Sets AALA time on SiriusXT. 
@@ -226,8 +216,7 @@ namespace Vellalio.AFS
 		/// <returns>AOLA time</returns>
 		public int GetAOLA()
 		{
-			int rtwSet=GetData(AOLAAddr,AOLAName);
-			return rtwSet;
+			return GetData(AOLAAddr,AOLAName);
 		}
 		/// <summary>
 		/// Sets AOLA time on SiriusXT. 
@@ -244,8 +233,7 @@ namespace Vellalio.AFS
 		/// <returns>AABT time</returns>
 		public int GetAABT()
 		{
-			int rtwSet=GetData(AABTAddr,AABTName);
-			return rtwSet;
+			return GetData(AABTAddr,AABTName);
 		}
 		/// <summary>
 		/// Sets AABT time on SiriusXT. 
@@ -262,8 +250,7 @@ namespace Vellalio.AFS
 		/// <returns>AEUP time</returns>
 		public int GetAEUP()
 		{
-			int rtwSet=GetData(AEUPAddr,AEUPName);
-			return rtwSet;
+			return GetData(AEUPAddr,AEUPName);
 		}
 		/// <summary>
 		/// Sets AEUP time on SiriusXT. 
@@ -280,8 +267,7 @@ namespace Vellalio.AFS
 		/// <returns>AEDWN time</returns>
 		public int GetAEDWN()
 		{
-			int rtwSet=GetData(AEDWNAddr,AEDWNName);
-			return rtwSet;
+			return GetData(AEDWNAddr,AEDWNName);
 		}
 		/// <summary>
 		/// Sets AEDWN time on SiriusXT. 
@@ -299,8 +285,7 @@ namespace Vellalio.AFS
 		public int GetSFSTAT()
 		{
 			// SFSTAT has no setter in this class and can only be read.
-			int rtwSet=GetData(SFSTATAddr,SFSTATName);
-			return rtwSet;
+			return GetData(SFSTATAddr,SFSTATName);
 		}
 
 		/// <summary>
@@ -310,8 +295,7 @@ namespace Vellalio.AFS
 		public int GetIDNRLong()
 		{
 			// IDNR is read as an int and has no setter here.
-			int rtwSet=GetData(IDNRAddr,IDNRName);
-			return rtwSet;
+			return GetData(IDNRAddr,IDNRName);
 		}
 
 		/// <summary>
@@ -320,8 +304,7 @@ namespace Vellalio.AFS
 		/// <returns>AOLUP time</returns>
 		public int GetAOLUP()
 		{
-			int rtwSet=GetData(AOLUPAddr,AOLUPName);
-			return rtwSet;
+			return GetData(AOLUPAddr,AOLUPName);
 		}
 		/// <summary>
 		/// Sets AOLUP time on SiriusXT. 
@@ -338,8 +321,7 @@ namespace Vellalio.AFS
 		/// <returns>PADT time</returns>
 		public int GetPADT()
 		{
-			int rtwSet=GetData(PADTAddr,PADTName);
-			return rtwSet;
+			return GetData(PADTAddr,PADTName);
 		}
 		/// <summary>
 		/// Sets PADT time on SiriusXT. 
@@ -356,8 +338,7 @@ namespace Vellalio.AFS
 		/// <returns>IMED20 time</returns>
 		public int GetIMED20()
 		{
-			int rtwSet=GetData(IMED20Addr,IMED20Name);
-			return rtwSet;
+			return GetData(IMED20Addr,IMED20Name);
 		}
 		/// <summary>
 		/// Sets IMED20 time on SiriusXT. 
@@ -375,8 +356,7 @@ namespace Vellalio.AFS
 		/// <returns>ELT time</returns>
 		public int GetELT()
 		{
-			int rtwSet=GetData(ELTAddr,ELTName);
-			return rtwSet;
+			return GetData(ELTAddr,ELTName);
 		}
 		/// <summary>
 		/// Sets ELT time on SiriusXT. 
@@ -394,8 +374,7 @@ namespace Vellalio.AFS
 		/// <returns>ELT time</returns>
 		public int GetELTCNT()
 		{
-			int rtwSet=GetData(ELTCNTAddr,ELTCNTName);
-			return rtwSet;
+			return GetData(ELTCNTAddr,ELTCNTName);
 		}
 		/// <summary>
 		/// Sets ELT time on SiriusXT. 
@@ -413,8 +392,7 @@ namespace Vellalio.AFS
 		public int GetCLIM_1()
 		{
 			// The result is in units of 100 mA. For example, 15 means 1500 mA.
-			int rtwSet=GetData(CLIM_1Addr,CLIM_1Name);
-			return rtwSet;
+			return GetData(CLIM_1Addr,CLIM_1Name);
 		}
 		/// <summary>
 		/// Sets CLIM_1 time on SiriusXT. 
@@ -432,8 +410,7 @@ namespace Vellalio.AFS
 		/// <returns>CLIM_2 time</returns>
 		public int GetCLIM_2()
 		{
-			int rtwSet=GetData(CLIM_2Addr,CLIM_2Name);
-			return rtwSet;
+			return GetData(CLIM_2Addr,CLIM_2Name);
 		}
 		/// <summary>
 		/// Sets CLIM_2 time on SiriusXT. 
@@ -451,8 +428,7 @@ namespace Vellalio.AFS
 		/// <returns>SINTT time</returns>
 		public int GetSINTT()
 		{
-			int rtwSet=GetData(SINTTAddr,SINTTName);
-			return rtwSet;
+			return GetData(SINTTAddr,SINTTName);
 		}
 		/// <summary>
 		/// Sets SINTT time on SiriusXT. 
@@ -470,8 +446,7 @@ namespace Vellalio.AFS
 		/// <returns>SINTAS time</returns>
 		public int GetSINTAS()
 		{
-			int rtwSet=GetData(SINTASAddr,SINTASName);
-			return rtwSet;
+			return GetData(SINTASAddr,SINTASName);
 		}
 		/// <summary>
 		/// Sets SINTAS time on SiriusXT. 
@@ -488,8 +463,7 @@ namespace Vellalio.AFS
 		/// <returns>CYCLE time</returns>
 		public int GetCYCLET()
 		{
-			int rtwSet=GetData(CYCLETAddr,CYCLETName);
-			return rtwSet;
+			return GetData(CYCLETAddr,CYCLETName);
 		}
 		/// <summary>
 		/// Sets CYCLET time on SiriusXT. 
@@ -507,8 +481,7 @@ namespace Vellalio.AFS
 		/// <returns>PAOLUP time</returns>
 		public int GetPAOLUP()
 		{
-			int rtwSet=GetData(PAOLUPAddr,PAOLUPName);
-			return rtwSet;
+			return GetData(PAOLUPAddr,PAOLUPName);
 		}
 		/// <summary>
 		/// Sets PAOLUP time on SiriusXT. 
@@ -526,8 +499,7 @@ namespace Vellalio.AFS
 		/// <returns>AFSERV time</returns>
 		public int GetAFSERV()
 		{
-			int rtwSet=GetData(AFSERVAddr,AFSERVName);
-			return rtwSet;
+			return GetData(AFSERVAddr,AFSERVName);
 		}
 		/// <summary>
 		/// Sets AFSERV time on SiriusXT. 
@@ -546,8 +518,7 @@ namespace Vellalio.AFS
 		public int GetIMAX()
 		{
 			// Units of 100 mA. For example, 30 means 3000 mA.
-			int rtwSet=GetData(IMAXAddr,IMAXName);
-			return rtwSet;
+			return GetData(IMAXAddr,IMAXName);
 		}
 		/// <summary>
 		/// Sets IMAX time on SiriusXT. 
@@ -565,8 +536,7 @@ namespace Vellalio.AFS
 		/// <returns>CLCT time</returns>
 		public int GetCLCT()
 		{
-			int rtwSet=GetData(CLCTAddr,CLCTName);
-			return rtwSet;
+			return GetData(CLCTAddr,CLCTName);
 		}
 		/// <summary>
 		/// Sets CLCT time on SiriusXT. 
