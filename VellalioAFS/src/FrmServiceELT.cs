@@ -69,10 +69,10 @@ namespace Vellalio.AFS
                     txtSerial.DataBindings.Add("Text", elt, "Serial").DataSourceUpdateMode = DataSourceUpdateMode.OnValidation;
                     txtSerial.AutoSize = true;
                     txtSerial.KeyUp += new KeyEventHandler(txtSerial_KeyUp);
-                    CheckBox chbRepaced = new CheckBox();
-                    chbRepaced.DataBindings.Add("Checked", elt, "Replaced");
-                    chbRepaced.Size = txtSerial.Size;
-                    chbRepaced.CheckedChanged += new EventHandler(chbRepaced_CheckedChanged);
+                    CheckBox chbReplaced = new CheckBox();
+                    chbReplaced.DataBindings.Add("Checked", elt, "Replaced");
+                    chbReplaced.Size = txtSerial.Size;
+                    chbReplaced.CheckedChanged += new EventHandler(chbReplaced_CheckedChanged);
 
                     TblEltList.Controls.Add(lblItemNo);
                     TblEltList.Controls.Add(lblDesc);
@@ -85,7 +85,7 @@ namespace Vellalio.AFS
                     }
                     else
                     {
-                        TblEltList.Controls.Add(chbRepaced);
+                        TblEltList.Controls.Add(chbReplaced);
                     }
                 }
                 // RowStyles still holds the designer's six percent rows, because clearing Controls
@@ -99,7 +99,7 @@ namespace Vellalio.AFS
             }
         }
 
-        void chbRepaced_CheckedChanged(object sender, EventArgs e)
+        void chbReplaced_CheckedChanged(object sender, EventArgs e)
         {
             ValidateInput();
         }

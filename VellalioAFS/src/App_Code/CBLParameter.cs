@@ -41,7 +41,7 @@ namespace Vellalio.AFS.App_Code
                 // A set SpecialFormatFunction takes precedence over the value type.
                 if (this.SpecialFormatFunction != null)
                 {
-                    return this.SpeciallFormattedValue;
+                    return this.SpecialFormattedValue;
                 }
                 else if (this.ValueType == VType.decimalValue)
                 {
@@ -59,7 +59,7 @@ namespace Vellalio.AFS.App_Code
         /// <summary>
         /// Calls the delegate directly, so reading this while SpecialFormatFunction is null throws.
         /// </summary>
-        public string SpeciallFormattedValue { get { return this.SpecialFormatFunction(); } }
+        public string SpecialFormattedValue { get { return this.SpecialFormatFunction(); } }
 
         /// <summary>
         /// Value from CBL that was cut spearately from factor part

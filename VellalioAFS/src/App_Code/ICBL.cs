@@ -15,7 +15,7 @@ namespace Vellalio.AFS.App_Code
 	/// <summary>
 	/// The platform data communication error event handler.
 	/// </summary>
-	public delegate void CBLERROREventHandler(object sender, CBLErrorEventArgs e);
+	public delegate void CBLErrorEventHandler(object sender, CBLErrorEventArgs e);
 
 	/// <summary>
 	/// The platform data communication event handler.

@@ -33,7 +33,7 @@ namespace Vellalio.AFS.App_Code
         private int counter = 0;
         private EventHandler mRetrieveCompleted;
         private EventHandler SaveCompletedHandler;
-        private CBLERROREventHandler mError;
+        private CBLErrorEventHandler mError;
         private ValueHandler handler = null;
 
         // Declaring a Event member
@@ -49,7 +49,7 @@ namespace Vellalio.AFS.App_Code
             remove { SaveCompletedHandler -= value; }
         }
 
-        public event CBLERROREventHandler Error
+        public event CBLErrorEventHandler Error
         {
             add { mError += value; }
             remove { mError -= value; }
@@ -240,7 +240,7 @@ namespace Vellalio.AFS.App_Code
             return param;
         }
 
-        #region PrivatMethods
+        #region PrivateMethods
         private void ClearPanelValues()
         {
             // ucTAAxT
@@ -771,22 +771,22 @@ namespace Vellalio.AFS.App_Code
                 switch (e.parameter.Name)
                 {
                     case "CLIM_1":
-                        UpdateParamterValues(e.parameter);
+                        UpdateParameterValues(e.parameter);
                         break;
                     case "CLCT":
-                        UpdateParamterValues(e.parameter);
+                        UpdateParameterValues(e.parameter);
                         break;
                     case "CLIM_2":
-                        UpdateParamterValues(e.parameter);
+                        UpdateParameterValues(e.parameter);
                         break;
                     case "ELT":
-                        UpdateParamterValues(e.parameter);
+                        UpdateParameterValues(e.parameter);
                         break;
                     case "IDNR":
-                        UpdateParamterValues(e.parameter);
+                        UpdateParameterValues(e.parameter);
                         break;
                     case "SFSTAT":
-                        UpdateParamterValues(e.parameter);
+                        UpdateParameterValues(e.parameter);
                         break;
                     default:
                         break;
@@ -1009,7 +1009,7 @@ namespace Vellalio.AFS.App_Code
             return CBLParametersOld;
         }
 
-        private void UpdateParamterValues(CBLParameter parameter)
+        private void UpdateParameterValues(CBLParameter parameter)
         {
             CBLParameter param = CBLParameters.Find(curparam => curparam.Name.Equals(parameter.Name));
             param.Value = parameter.Value;

@@ -35,7 +35,7 @@ namespace Vellalio.AFS.App_Code {
         //! Fire these events when a async operation has been completed
         public event CBLEventHandler RetrieveCompleted;
         public event CBLEventHandler SaveCompleted;
-        public event CBLERROREventHandler Error;
+        public event CBLErrorEventHandler Error;
 
         //! Call these functions to fire the events
         protected virtual void OnRetrieveCompletion(CBLEventArgs e)
