@@ -90,7 +90,6 @@ namespace Vellalio.AFS {
 			catch (Exception ex) {
 				// Any exception also stops the timer, ending the per-second checks; it is logged.
 				timer1.Stop();
-				string err = ex.Message;
 				logger.Error("t_Tick, status checks stopped, " + CBLApplication.GetAppInfo(), ex);
 			}
 		}
@@ -398,8 +397,7 @@ namespace Vellalio.AFS {
 				CBLApplication.GetSettings();
 				return true;
 			}
-			catch (Exception ex) {
-				string err = ex.Message;
+			catch (Exception) {
 				return false;
 			}
 		}
@@ -468,7 +466,6 @@ namespace Vellalio.AFS {
 				frmSettings.ShowDialog(this);
 			}
 			catch (Exception ex) {
-				string err = ex.Message;
 				logger.Error("BtnSettings_Click, " + CBLApplication.GetAppInfo(), ex);
 				FrmMessage.Show(this, ex.Message, Properties.Resources.CaptionMessage, MessageBoxButtons.OK, MessageBoxIcon.Hand, MessageBoxDefaultButton.Button1, true, 20);
 			}
@@ -481,7 +478,6 @@ namespace Vellalio.AFS {
 				about.ShowDialog(this);
 			}
 			catch (Exception ex) {
-				string err = ex.Message;
 				logger.Error("BtnAbout_Click, " + CBLApplication.GetAppInfo(), ex);
 				FrmMessage.Show(this, ex.Message, Properties.Resources.CaptionMessage, MessageBoxButtons.OK, MessageBoxIcon.Hand, MessageBoxDefaultButton.Button1, true, 20);
 			}

@@ -470,8 +470,7 @@ namespace Vellalio.AFS
                 dbInsert.AddParameter("@elt_replaced", SqlDbType.Int, (item.Replaced || !string.IsNullOrEmpty(item.Serial)));
                 // Anything other than exactly one affected row throws. The remaining parts are not
                 // saved, and the error reaches RunWorkerCompleted as e.Error.
-                int result = Convert.ToInt32(dbInsert.Update());
-                if (result != 1)
+                if (dbInsert.Update() != 1)
                 {
                     throw new Exception("Insert did not only accect one row");
                 }

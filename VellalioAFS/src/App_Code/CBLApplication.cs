@@ -141,11 +141,7 @@ namespace Vellalio.AFS.App_Code
         public static bool IsConnected()
         {
             NetworkAliveState flags = new NetworkAliveState();
-            bool isAlive = IsNetworkAlive(ref flags);
-            if (isAlive)
-                return true;
-            else
-                return false;
+            return IsNetworkAlive(ref flags);
         }
 
 
@@ -327,8 +323,7 @@ namespace Vellalio.AFS.App_Code
         {
             try
             {
-                string ret = GetSize(ds);
-                logger.Debug("Size of retrieved data from Vellalio in bytes = " + ret);
+                logger.Debug("Size of retrieved data from Vellalio in bytes = " + GetSize(ds));
                 return DbHandler.InsertMassiveBulk(ds);
             }
             catch (Exception ex)
@@ -345,8 +340,7 @@ namespace Vellalio.AFS.App_Code
         {
             DbHandler dh = new DbHandler("SELECT * FROM AFS_history WHERE update_required = 1 " + 
                                          "ORDER BY log_date", "AFS_history", false, true);
-            DataSet dataSet = dh.GetDataSet();
-            return dataSet;
+            return dh.GetDataSet();
         }
 
         /// <summary>
@@ -540,10 +534,7 @@ namespace Vellalio.AFS.App_Code
         {
             bool needToUpdate = false;
             AFSUpdate update = GetUpdate();
-
-            System.Reflection.Assembly assembly = System.Reflection.Assembly.GetEntryAssembly();
-            System.Reflection.AssemblyName aName = assembly.GetName();
-            Version version = aName.Version;
+            Version version = ClientVersion;
 
             if (update==null || update.Version.Major != version.Major || update.Version.Minor != version.Minor)
                 needToUpdate = true;
@@ -758,10 +749,7 @@ namespace Vellalio.AFS.App_Code
         {
             get
             {
-                System.Reflection.Assembly assembly = System.Reflection.Assembly.GetEntryAssembly();
-                System.Reflection.AssemblyName aName = assembly.GetName();
-                Version version = aName.Version;
-                return version;
+                return System.Reflection.Assembly.GetEntryAssembly().GetName().Version;
             }
         }
 

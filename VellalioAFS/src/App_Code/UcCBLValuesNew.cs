@@ -190,12 +190,11 @@ namespace Vellalio.AFS.App_Code
                     ClearCBLParameters();
                     ClearPanelValues();
                 }
-                catch (Exception ex)
+                catch (Exception)
                 {
                     if (handler != null)
                         handler.Close();
 
-                    string msg = ex.Message;
                     HideProgress(Resources.StatusError);
                     ClearPanelValues();
                     return false;
@@ -207,9 +206,8 @@ namespace Vellalio.AFS.App_Code
                 handler.CallAsyncGetValue(CBLParameterNames.ElementAt(ParameterCounter));
                 return true;
             }
-            catch (Exception ex)
+            catch (Exception)
             {
-                string msg = ex.Message;
                 if (handler != null)
                     handler.Close();
                 HideProgress(Resources.StatusError);
@@ -227,9 +225,8 @@ namespace Vellalio.AFS.App_Code
                 param = handler.GetValue(parameterName);
                 return param;
             }
-            catch (Exception ex)
+            catch (Exception)
             {
-                string msg = ex.Message;
             }
             finally
             {
@@ -461,12 +458,11 @@ namespace Vellalio.AFS.App_Code
                 CopyCBLParameters();
                 handler = new ValueHandler();
             }
-            catch (Exception ex)
+            catch (Exception)
             {
                 if (handler != null)
                     handler.Close();
 
-                string msg = ex.Message;
                 HideProgress(Resources.StatusError);
                 return false;
             }
@@ -526,7 +522,6 @@ namespace Vellalio.AFS.App_Code
                 catch (Exception ex)
                 {
                     logger.Error("UcCBLValuesNew, SaveLocalHistory. Could not retrieve and deserialize user info", ex);
-                    string msg = ex.Message;
                 }
 
 
@@ -679,9 +674,7 @@ namespace Vellalio.AFS.App_Code
 
                 // Execute query
                 dbHandler = new DbHandler(sb.ToString(), "Result", false, true);
-                int res = Convert.ToInt32(dbHandler.Update());
-
-                if (res != 1)
+                if (dbHandler.Update() != 1)
                 {
                     throw new Exception("Insert did not only affect one row");
                 }

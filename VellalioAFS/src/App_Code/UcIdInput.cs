@@ -75,8 +75,7 @@ namespace Vellalio.AFS.App_Code
             // selected, because SelectedValue and SelectedItem are used without a null check.
             CBLApplication.SeriesNumber = TxtSerialNo.Text;
             CBLApplication.ProductNumber = CboProductNo.SelectedValue.ToString();
-            String Des = ((DataRowView)CboProductNo.SelectedItem).Row["item_number_description"].ToString();
-            CBLApplication.Description = Des;
+            CBLApplication.Description = ((DataRowView)CboProductNo.SelectedItem).Row["item_number_description"].ToString();
         }
 
         private bool ValidateInput()

@@ -125,11 +125,11 @@ namespace Vellalio.AFS.App_Code {
 
             // This value only tags the call; it comes back as AsyncState and is used in the
             // m_MyArgsData text, nowhere else.
-            int myObj = Convert.ToInt32(DateTime.Now.GetHashCode());
+            int asyncState = DateTime.Now.GetHashCode();
             // BeginInvoke runs GetValue on a thread-pool thread, so the completion and error
             // events are raised off the UI thread and Windows Forms handlers must marshal back
             // before touching controls.
-            mRetrieveDeleg.BeginInvoke(parameterName, cb, myObj);
+            mRetrieveDeleg.BeginInvoke(parameterName, cb, asyncState);
         }
 
         // ! This is the call-back function for the begin invoke
@@ -167,8 +167,8 @@ namespace Vellalio.AFS.App_Code {
             this.mSaveDeleg = new SaveDelegate(this.SaveValue);
             // Initiate the asychronous call.
             AsyncCallback cb = new AsyncCallback(SaveValueCallback);
-            int myObj = Convert.ToInt32(DateTime.Now.GetHashCode());
-            this.mSaveDeleg.BeginInvoke(parameter, cb, myObj);
+            int asyncState = DateTime.Now.GetHashCode();
+            this.mSaveDeleg.BeginInvoke(parameter, cb, asyncState);
         }
 
         // ! This is the call-back function for the begin invoke
@@ -204,9 +204,8 @@ namespace Vellalio.AFS.App_Code {
                 {
                     cbl.CloseConnection();
                 }
-                catch (Exception err)
+                catch (Exception)
                 {
-                    string message = err.Message;
                 } 
         }
         
