@@ -110,41 +110,41 @@ namespace Vellalio.AFS.App_Code
         private const string AFSERVUnit = "Services";
 
         //Formatfactors
-        public const decimal TAAxTFormatFactor = (decimal)1 / 3600;
-        public const decimal TAAxTRFormatFactor = (decimal)1 / 3600;
-        public const decimal PAAxTFormatFactor = (decimal)1 / 3600;
-        public const decimal PAKTFormatFactor = (decimal)1;
-        public const decimal TADTFormatFactor = (decimal)1 / 3600;
-        public const decimal AASFormatFactor = (decimal)1;
-        public const decimal ASERVFormatFactor = (decimal)1;
+        public const decimal TAAxTFormatFactor = 1m / 3600;
+        public const decimal TAAxTRFormatFactor = 1m / 3600;
+        public const decimal PAAxTFormatFactor = 1m / 3600;
+        public const decimal PAKTFormatFactor = 1m;
+        public const decimal TADTFormatFactor = 1m / 3600;
+        public const decimal AASFormatFactor = 1m;
+        public const decimal ASERVFormatFactor = 1m;
         /// <summary>
         /// Raw value in thousandths. For example, 1500 shows as 1.5 A.
         /// </summary>
-        public const decimal IMEDFormatFactor = (decimal)0.001;
-        public const decimal ALAFormatFactor = (decimal)1;
-        public const decimal AALAFormatFactor = (decimal)1;
-        public const decimal AOLAFormatFactor = (decimal)1;
-        public const decimal AABTFormatFactor = (decimal)1;
-        public const decimal AEUPFormatFactor = (decimal)1;
-        public const decimal AEDWNFormatFactor = (decimal)1;
-        public const decimal SFSTATFormatFactor = (decimal)1;
-        public const decimal IDNRFormatFactor = (decimal)1;
-        public const decimal AOLUPFormatFactor = (decimal)1;
-        public const decimal PADTFormatFactor = (decimal)1 / 3600;
-        public const decimal IMED20FormatFactor = (decimal)0.001;
-        public const decimal ELTFormatFactor = (decimal)1 / 3600;
-        public const decimal ELTCNTFormatFactor = (decimal)1;
+        public const decimal IMEDFormatFactor = 0.001m;
+        public const decimal ALAFormatFactor = 1m;
+        public const decimal AALAFormatFactor = 1m;
+        public const decimal AOLAFormatFactor = 1m;
+        public const decimal AABTFormatFactor = 1m;
+        public const decimal AEUPFormatFactor = 1m;
+        public const decimal AEDWNFormatFactor = 1m;
+        public const decimal SFSTATFormatFactor = 1m;
+        public const decimal IDNRFormatFactor = 1m;
+        public const decimal AOLUPFormatFactor = 1m;
+        public const decimal PADTFormatFactor = 1m / 3600;
+        public const decimal IMED20FormatFactor = 0.001m;
+        public const decimal ELTFormatFactor = 1m / 3600;
+        public const decimal ELTCNTFormatFactor = 1m;
         /// <summary>
         /// Raw value in tenths. For example, 45 shows as 4.5 A.
         /// </summary>
-        public const decimal CLIM_1FormatFactor = (decimal)0.1;
-        public const decimal CLCTFormatFactor = (decimal)1;
-        public const decimal CLIM_2FormatFactor = (decimal)0.1;
-        public const decimal SINTTFormatFactor = (decimal)1;
-        public const decimal SINTASFormatFactor = (decimal)1 / 3600;
-        public const decimal CYCLETFormatFactor = (decimal)1 / 3600;
-        public const decimal PAOLUPFormatFactor = (decimal)1;
-        public const decimal AFSERVFormatFactor = (decimal)1;
+        public const decimal CLIM_1FormatFactor = 0.1m;
+        public const decimal CLCTFormatFactor = 1m;
+        public const decimal CLIM_2FormatFactor = 0.1m;
+        public const decimal SINTTFormatFactor = 1m;
+        public const decimal SINTASFormatFactor = 1m / 3600;
+        public const decimal CYCLETFormatFactor = 1m / 3600;
+        public const decimal PAOLUPFormatFactor = 1m;
+        public const decimal AFSERVFormatFactor = 1m;
        
         //ComPort number
         private int comPort = -1;

@@ -47,7 +47,7 @@ namespace Vellalio.AFS.App_Code
                 {
                     // Uses the current culture with two decimals by default, e.g. Value 1234 and
                     // factor 0.1 give "123.40".
-                    return ((decimal)Value * formatFactor).ToString("f");
+                    return (Value * formatFactor).ToString("f");
                 }
                 else
                 {
@@ -72,7 +72,7 @@ namespace Vellalio.AFS.App_Code
                 {
                     // Gives the remainder left by the factor, e.g. Value 1234 and factor 100 give
                     // "34.00". A factor of 0 throws DivideByZeroException.
-                    return ((decimal)Value % formatFactor).ToString("f");
+                    return (Value % formatFactor).ToString("f");
                 }
                 else
                 {
