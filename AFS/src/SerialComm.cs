@@ -11,67 +11,67 @@ internal class SerialComm
     [global::System.Runtime.InteropServices.DllImport("kernel32.dll", SetLastError = true, CallingConvention = global::System.Runtime.InteropServices.CallingConvention.StdCall)]
     [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [global::System.Security.SuppressUnmanagedCodeSecurity]
-    public static extern void Sleep(uint p0);
+    public static extern void Sleep(uint dwMilliseconds);
 
     [global::System.Runtime.InteropServices.DllImport("msvcrt.dll", SetLastError = true, CallingConvention = global::System.Runtime.InteropServices.CallingConvention.Cdecl)]
     [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [global::System.Security.SuppressUnmanagedCodeSecurity]
-    public static extern unsafe long _time64(long* p0);
+    public static extern unsafe long _time64(long* timer);
 
     [global::System.Runtime.InteropServices.DllImport("msvcrt.dll", SetLastError = true, CallingConvention = global::System.Runtime.InteropServices.CallingConvention.Cdecl)]
     [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [global::System.Security.SuppressUnmanagedCodeSecurity]
-    public static extern unsafe int strcpy_s(sbyte* p0, uint p1, sbyte* p2);
+    public static extern unsafe int strcpy_s(sbyte* dest, uint destSize, sbyte* src);
 
     [global::System.Runtime.InteropServices.DllImport("msvcrt.dll", SetLastError = true, CallingConvention = global::System.Runtime.InteropServices.CallingConvention.Cdecl)]
     [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [global::System.Security.SuppressUnmanagedCodeSecurity]
-    public static extern unsafe int vsprintf_s(sbyte* p0, uint p1, sbyte* p2, sbyte* p3);
+    public static extern unsafe int vsprintf_s(sbyte* buffer, uint numberOfElements, sbyte* format, sbyte* argptr);
 
     [global::System.Runtime.InteropServices.DllImport("msvcrt.dll", SetLastError = true, CallingConvention = global::System.Runtime.InteropServices.CallingConvention.Cdecl)]
     [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [global::System.Security.SuppressUnmanagedCodeSecurity]
-    public static extern unsafe int _localtime64_s(tm* p0, long* p1);
+    public static extern unsafe int _localtime64_s(tm* tmDest, long* sourceTime);
 
     [global::System.Runtime.InteropServices.DllImport("kernel32.dll", SetLastError = true, CallingConvention = global::System.Runtime.InteropServices.CallingConvention.StdCall)]
     [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [global::System.Security.SuppressUnmanagedCodeSecurity]
-    public static extern unsafe int CloseHandle(void* p0);
+    public static extern unsafe int CloseHandle(void* hObject);
 
     [global::System.Runtime.InteropServices.DllImport("kernel32.dll", SetLastError = true, CallingConvention = global::System.Runtime.InteropServices.CallingConvention.StdCall)]
     [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [global::System.Security.SuppressUnmanagedCodeSecurity]
-    public static extern unsafe int PurgeComm(void* p0, uint p1);
+    public static extern unsafe int PurgeComm(void* hFile, uint dwFlags);
 
     [global::System.Runtime.InteropServices.DllImport("kernel32.dll", SetLastError = true, CallingConvention = global::System.Runtime.InteropServices.CallingConvention.StdCall)]
     [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [global::System.Security.SuppressUnmanagedCodeSecurity]
-    public static extern unsafe int GetCommTimeouts(void* p0, _COMMTIMEOUTS* p1);
+    public static extern unsafe int GetCommTimeouts(void* hFile, _COMMTIMEOUTS* lpCommTimeouts);
 
     [global::System.Runtime.InteropServices.DllImport("kernel32.dll", SetLastError = true, CallingConvention = global::System.Runtime.InteropServices.CallingConvention.StdCall)]
     [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [global::System.Security.SuppressUnmanagedCodeSecurity]
-    public static extern unsafe int CancelIo(void* p0);
+    public static extern unsafe int CancelIo(void* hFile);
 
     [global::System.Runtime.InteropServices.DllImport("kernel32.dll", SetLastError = true, CallingConvention = global::System.Runtime.InteropServices.CallingConvention.StdCall)]
     [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [global::System.Security.SuppressUnmanagedCodeSecurity]
-    public static extern unsafe int WaitCommEvent(void* p0, uint* p1, _OVERLAPPED* p2);
+    public static extern unsafe int WaitCommEvent(void* hFile, uint* lpEvtMask, _OVERLAPPED* lpOverlapped);
 
     [global::System.Runtime.InteropServices.DllImport("kernel32.dll", SetLastError = true, CallingConvention = global::System.Runtime.InteropServices.CallingConvention.StdCall)]
     [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [global::System.Security.SuppressUnmanagedCodeSecurity]
-    public static extern unsafe int SetCommMask(void* p0, uint p1);
+    public static extern unsafe int SetCommMask(void* hFile, uint dwEvtMask);
 
     [global::System.Runtime.InteropServices.DllImport("kernel32.dll", SetLastError = true, CallingConvention = global::System.Runtime.InteropServices.CallingConvention.StdCall)]
     [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [global::System.Security.SuppressUnmanagedCodeSecurity]
-    public static extern unsafe void* CreateEventW(_SECURITY_ATTRIBUTES* p0, int p1, int p2, char* p3);
+    public static extern unsafe void* CreateEventW(_SECURITY_ATTRIBUTES* lpEventAttributes, int bManualReset, int bInitialState, char* lpName);
 
     [global::System.Runtime.InteropServices.DllImport("msvcrt.dll", SetLastError = true, CallingConvention = global::System.Runtime.InteropServices.CallingConvention.Cdecl)]
     [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [global::System.Security.SuppressUnmanagedCodeSecurity]
-    public static extern unsafe void delete(void* p0);
+    public static extern unsafe void delete(void* block);
 
     [global::System.Runtime.InteropServices.DllImport("kernel32.dll", SetLastError = true, CallingConvention = global::System.Runtime.InteropServices.CallingConvention.StdCall)]
     [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
@@ -81,7 +81,7 @@ internal class SerialComm
     [global::System.Runtime.InteropServices.DllImport("kernel32.dll", SetLastError = true, CallingConvention = global::System.Runtime.InteropServices.CallingConvention.StdCall)]
     [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [global::System.Security.SuppressUnmanagedCodeSecurity]
-    public static extern unsafe int GetOverlappedResult(void* p0, _OVERLAPPED* p1, uint* p2, int p3);
+    public static extern unsafe int GetOverlappedResult(void* hFile, _OVERLAPPED* lpOverlapped, uint* lpNumberOfBytesTransferred, int bWait);
 
     [global::System.Runtime.InteropServices.DllImport("msvcrt.dll", SetLastError = true, CallingConvention = global::System.Runtime.InteropServices.CallingConvention.Cdecl)]
     [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
@@ -91,87 +91,87 @@ internal class SerialComm
     [global::System.Runtime.InteropServices.DllImport("msvcrt.dll", SetLastError = true, CallingConvention = global::System.Runtime.InteropServices.CallingConvention.Cdecl)]
     [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [global::System.Security.SuppressUnmanagedCodeSecurity]
-    public static extern unsafe void* memset(void* p0, int p1, uint p2);
+    public static extern unsafe void* memset(void* dest, int c, uint count);
 
     [global::System.Runtime.InteropServices.DllImport("kernel32.dll", SetLastError = true, CallingConvention = global::System.Runtime.InteropServices.CallingConvention.StdCall)]
     [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [global::System.Security.SuppressUnmanagedCodeSecurity]
-    public static extern unsafe void* CreateFileW(char* p0, uint p1, uint p2, _SECURITY_ATTRIBUTES* p3, uint p4, uint p5, void* p6);
+    public static extern unsafe void* CreateFileW(char* lpFileName, uint dwDesiredAccess, uint dwShareMode, _SECURITY_ATTRIBUTES* lpSecurityAttributes, uint dwCreationDisposition, uint dwFlagsAndAttributes, void* hTemplateFile);
 
     [global::System.Runtime.InteropServices.DllImport("kernel32.dll", SetLastError = true, CallingConvention = global::System.Runtime.InteropServices.CallingConvention.StdCall)]
     [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [global::System.Security.SuppressUnmanagedCodeSecurity]
-    public static extern unsafe int ReadFile(void* p0, void* p1, uint p2, uint* p3, _OVERLAPPED* p4);
+    public static extern unsafe int ReadFile(void* hFile, void* lpBuffer, uint nNumberOfBytesToRead, uint* lpNumberOfBytesRead, _OVERLAPPED* lpOverlapped);
 
     [global::System.Runtime.InteropServices.DllImport("kernel32.dll", SetLastError = true, CallingConvention = global::System.Runtime.InteropServices.CallingConvention.StdCall)]
     [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [global::System.Security.SuppressUnmanagedCodeSecurity]
-    public static extern unsafe int SetCommConfig(void* p0, _COMMCONFIG* p1, uint p2);
+    public static extern unsafe int SetCommConfig(void* hCommDev, _COMMCONFIG* lpCC, uint dwSize);
 
     [global::System.Runtime.InteropServices.DllImport("kernel32.dll", SetLastError = true, CallingConvention = global::System.Runtime.InteropServices.CallingConvention.StdCall)]
     [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [global::System.Security.SuppressUnmanagedCodeSecurity]
-    public static extern unsafe int SetCommTimeouts(void* p0, _COMMTIMEOUTS* p1);
+    public static extern unsafe int SetCommTimeouts(void* hFile, _COMMTIMEOUTS* lpCommTimeouts);
 
     [global::System.Runtime.InteropServices.DllImport("kernel32.dll", SetLastError = true, CallingConvention = global::System.Runtime.InteropServices.CallingConvention.StdCall)]
     [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [global::System.Security.SuppressUnmanagedCodeSecurity]
-    public static extern unsafe int SetCommState(void* p0, _DCB* p1);
+    public static extern unsafe int SetCommState(void* hFile, _DCB* lpDCB);
 
     [global::System.Runtime.InteropServices.DllImport("kernel32.dll", SetLastError = true, CallingConvention = global::System.Runtime.InteropServices.CallingConvention.StdCall)]
     [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [global::System.Security.SuppressUnmanagedCodeSecurity]
-    public static extern unsafe int WriteFile(void* p0, void* p1, uint p2, uint* p3, _OVERLAPPED* p4);
+    public static extern unsafe int WriteFile(void* hFile, void* lpBuffer, uint nNumberOfBytesToWrite, uint* lpNumberOfBytesWritten, _OVERLAPPED* lpOverlapped);
 
     [global::System.Runtime.InteropServices.DllImport("kernel32.dll", SetLastError = true, CallingConvention = global::System.Runtime.InteropServices.CallingConvention.StdCall)]
     [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [global::System.Security.SuppressUnmanagedCodeSecurity]
-    public static extern unsafe int ClearCommBreak(void* p0);
+    public static extern unsafe int ClearCommBreak(void* hFile);
 
     [global::System.Runtime.InteropServices.DllImport("kernel32.dll", SetLastError = true, CallingConvention = global::System.Runtime.InteropServices.CallingConvention.StdCall)]
     [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [global::System.Security.SuppressUnmanagedCodeSecurity]
-    public static extern unsafe int SetCommBreak(void* p0);
+    public static extern unsafe int SetCommBreak(void* hFile);
 
     [global::System.Runtime.InteropServices.DllImport("kernel32.dll", SetLastError = true, CallingConvention = global::System.Runtime.InteropServices.CallingConvention.StdCall)]
     [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [global::System.Security.SuppressUnmanagedCodeSecurity]
-    public static extern unsafe int SetEvent(void* p0);
+    public static extern unsafe int SetEvent(void* hEvent);
 
     [global::System.Runtime.InteropServices.DllImport("kernel32.dll", SetLastError = true, CallingConvention = global::System.Runtime.InteropServices.CallingConvention.StdCall)]
     [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [global::System.Security.SuppressUnmanagedCodeSecurity]
-    public static extern unsafe uint WaitForSingleObject(void* p0, uint p1);
+    public static extern unsafe uint WaitForSingleObject(void* hHandle, uint dwMilliseconds);
 
     [global::System.Runtime.InteropServices.DllImport("kernel32.dll", SetLastError = true, CallingConvention = global::System.Runtime.InteropServices.CallingConvention.StdCall)]
     [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [global::System.Security.SuppressUnmanagedCodeSecurity]
-    public static extern unsafe int GetCommState(void* p0, _DCB* p1);
+    public static extern unsafe int GetCommState(void* hFile, _DCB* lpDCB);
 
     [global::System.Runtime.InteropServices.DllImport("kernel32.dll", SetLastError = true, CallingConvention = global::System.Runtime.InteropServices.CallingConvention.StdCall)]
     [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [global::System.Security.SuppressUnmanagedCodeSecurity]
-    public static extern unsafe int ClearCommError(void* p0, uint* p1, _COMSTAT* p2);
+    public static extern unsafe int ClearCommError(void* hFile, uint* lpErrors, _COMSTAT* lpStat);
 
     [global::System.Runtime.InteropServices.DllImport("kernel32.dll", SetLastError = true, CallingConvention = global::System.Runtime.InteropServices.CallingConvention.StdCall)]
     [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [global::System.Security.SuppressUnmanagedCodeSecurity]
-    public static extern unsafe int GetDefaultCommConfigW(char* p0, _COMMCONFIG* p1, uint* p2);
+    public static extern unsafe int GetDefaultCommConfigW(char* lpszName, _COMMCONFIG* lpCC, uint* lpdwSize);
 
     [global::System.Runtime.InteropServices.DllImport("kernel32.dll", SetLastError = true, CallingConvention = global::System.Runtime.InteropServices.CallingConvention.StdCall)]
     [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [global::System.Security.SuppressUnmanagedCodeSecurity]
-    public static extern unsafe int lstrlenA(sbyte* p0);
+    public static extern unsafe int lstrlenA(sbyte* lpString);
 
     [global::System.Runtime.InteropServices.DllImport("kernel32.dll", SetLastError = true, CallingConvention = global::System.Runtime.InteropServices.CallingConvention.StdCall)]
     [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [global::System.Security.SuppressUnmanagedCodeSecurity]
-    public static extern unsafe int GetCommModemStatus(void* p0, uint* p1);
+    public static extern unsafe int GetCommModemStatus(void* hFile, uint* lpModemStat);
 
     [global::System.Runtime.InteropServices.DllImport("kernel32.dll", SetLastError = true, CallingConvention = global::System.Runtime.InteropServices.CallingConvention.StdCall)]
     [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [global::System.Security.SuppressUnmanagedCodeSecurity]
-    public static extern unsafe int SetupComm(void* p0, uint p1, uint p2);
+    public static extern unsafe int SetupComm(void* hFile, uint dwInQueue, uint dwOutQueue);
 
     /// <summary>
     /// Joins up to four bytes big-endian with d1 most significant, and size picks how many count
