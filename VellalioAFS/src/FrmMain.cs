@@ -444,14 +444,14 @@ namespace Vellalio.AFS {
 				logger.Debug("BtnUpdate_Click");
 				DialogResult dialogResult = FrmMessage.Show(this, Properties.Resources.MsgUpdate, Properties.Resources.CaptionMessage, MessageBoxButtons.OKCancel, MessageBoxIcon.Information, MessageBoxDefaultButton.Button2);
 				if (dialogResult != DialogResult.OK) return;
-				AFSUpdate Update = CBLApplication.GetUpdate();
+				AFSUpdate update = CBLApplication.GetUpdate();
 				// A malformed Source makes the Uri constructor throw; the catch below shows that
 				// message.
-				Uri uri = new Uri(Update.Source);
+				Uri uri = new Uri(update.Source);
 				string scheme = uri.Scheme;
 				// Only http, https or ftp sources that contain ".vendor-example" are opened. After
 				// OK the application exits whether or not a source was opened.
-				if (scheme.Equals(Uri.UriSchemeHttp) || scheme.Equals(Uri.UriSchemeHttps) || scheme.Equals(Uri.UriSchemeFtp)) { if (Update.Source.Contains(".vendor-example")) System.Diagnostics.Process.Start(Update.Source); }
+				if (scheme.Equals(Uri.UriSchemeHttp) || scheme.Equals(Uri.UriSchemeHttps) || scheme.Equals(Uri.UriSchemeFtp)) { if (update.Source.Contains(".vendor-example")) System.Diagnostics.Process.Start(update.Source); }
 				Application.Exit();
 			}
 			catch (Exception ex) {
